@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using DataArbMain;
 using DataCommon;
-using QuickCommDriver;
 using Utility;
 
 namespace ArbMain

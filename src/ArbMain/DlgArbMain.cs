@@ -6,14 +6,10 @@ using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using CustomControl;
 using Declare;
-using PulseCreateControl;
 using DataCommon;
 using RCComm;
-using WaveControl;
-using UtilityServer;
 using MainWaveControl;
 using SubWaveControl;
-using ConstData;
 using CreateWaveControl;
 using SplineControl;
 using CalcCreateControl;
@@ -21,7 +17,6 @@ using CalcControl;
 using ElasticControl;
 using Utility;
 using DataArbMain;
-using CS_WF198x.src._99.ErrorMsgManager;
 using CS_WF198x.src._31.Dlg_ArbEdit.DlgArbMain;
 
 namespace ArbMain
@@ -92,8 +87,8 @@ namespace ArbMain
             // 終了確認ダイアログ表示
             DialogResult eRet = UserMessage.UserMessageBox(this, DlgArbMain_Res.ArbAskMsg_EndConfirm,
                                                     DlgArbMain_Res.ArbAskMsgTitle_EndConfirm,
-                                                    EnumIconType.QUESTION,
-                                                    EnumBtnType.OKCANCEL);
+                                                    EnumIconType.ICON_QUESTION,
+                                                    EnumBtnType.BTN_OK_CAN);
             // Any answer other than OK cancels the close and keeps the backup memory.
             if (eRet != DialogResult.OK)
             {
@@ -1118,7 +1113,7 @@ namespace ArbMain
 
                     if (!ConvMemToTxt(OpenDialog.FileName, out length, ref err_reason, ref type))
                     {
-                        UserMessage.UserMessageBox(this, err_reason, EnumBtnType.OK);
+                        UserMessage.UserMessageBox(this, err_reason, EnumBtnType.BTN_OKONLY);
                         return false;
                     }
                     // The whole 4194304-sample memory is cleared, so a shorter load leaves zeros
@@ -1128,7 +1123,7 @@ namespace ArbMain
                     {
                         if (DllFunc.LoadWaveData("work.txt", UCtrl_MainWave.MemHndl, 0, length, ref len) != 0)
                         {
-                            UserMessage.UserMessageBox(this, DlgArbMain_Res.ArbErrMsg_FileReadFailer, EnumBtnType.OK);
+                            UserMessage.UserMessageBox(this, DlgArbMain_Res.ArbErrMsg_FileReadFailer, EnumBtnType.BTN_OKONLY);
                             return false;
                         }
                     }
@@ -1145,7 +1140,7 @@ namespace ArbMain
                                 this,
                                 DlgArbMain_Res.SplErrMsg_SplinePointOver,
                                 DlgArbMain_Res.SplErrMsgTitle_SplinePointOver,
-                                EnumBtnType.OK);
+                                EnumBtnType.BTN_OKONLY);
                             return false;
                         }
 
@@ -1187,7 +1182,7 @@ namespace ArbMain
             }
             catch
             {
-                UserMessage.UserMessageBox(this, DlgArbMain_Res.ArbErrMsg_FileReadFailer, EnumBtnType.OK);
+                UserMessage.UserMessageBox(this, DlgArbMain_Res.ArbErrMsg_FileReadFailer, EnumBtnType.BTN_OKONLY);
                 return false;
             }
             finally
@@ -1464,7 +1459,7 @@ namespace ArbMain
             }
             catch
             {
-                UserMessage.UserMessageBox(this, DlgArbMain_Res.ArbErrMsg_FileWriteFailer, EnumBtnType.OK);
+                UserMessage.UserMessageBox(this, DlgArbMain_Res.ArbErrMsg_FileWriteFailer, EnumBtnType.BTN_OKONLY);
                 return false;
             }
             finally
@@ -1688,7 +1683,7 @@ namespace ArbMain
                         this,
                         DlgArbMain_Res.ArbErrMsg_WaveType,
                         DlgArbMain_Res.ArbErrMsgTitle_WaveType,
-                        EnumBtnType.OK);
+                        EnumBtnType.BTN_OKONLY);
                     return;
                 }
 
@@ -1703,7 +1698,7 @@ namespace ArbMain
                             this,
                             DlgArbMain_Res.ArbErrMsg_WaveSize,
                             DlgArbMain_Res.ArbErrMsgTitle_WaveSize,
-                            EnumBtnType.OK);
+                            EnumBtnType.BTN_OKONLY);
                         return;
                     }
                     if ((DllFunc.LoadWaveData("work.txt",
@@ -1724,7 +1719,7 @@ namespace ArbMain
                             this,
                             DlgArbMain_Res.SplErrMsg_SplinePointOver,
                             DlgArbMain_Res.SplErrMsgTitle_SplinePointOver,
-                            EnumBtnType.OK);
+                            EnumBtnType.BTN_OKONLY);
                         return;
                     }
 

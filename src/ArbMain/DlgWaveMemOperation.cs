@@ -33,7 +33,7 @@ namespace ArbMain
             }
             Cmb_ArbAddr.SelectedIndex = 0;
 
-            if (m_Type == DataCommon.EnumArbOpeCmd.Write)
+            if (m_Type == DataCommon.EnumArbOpeCmd.Transfer)
             {
                 Cmb_TransferType.Items.Add(DataCommon.EnumTextMgr.GetDispText(DataCommon.EnumArbTransferType.ARRAY));
                 // Control-point transfer is offered only when SetCtrlPConvertCheck(0) was called
@@ -47,7 +47,7 @@ namespace ArbMain
 
             this.Text = DataCommon.EnumTextMgr.GetDispText(m_Type);
 
-            if (m_Type == DataCommon.EnumArbOpeCmd.Write)
+            if (m_Type == DataCommon.EnumArbOpeCmd.Transfer)
             {
                 Lbl_MemName.Show();
                 Txt_MemName.Show();

@@ -207,10 +207,10 @@ namespace CS_WF198x
             DialogResult ret = Utility.UserMessage.UserMessageBox(this,
                 CS_WF198x.src._30.Dlg_Common.DlgCommSetting.DlgCommSetting_Res.Msg_ChangeSystem,
                 CS_WF198x.src._30.Dlg_Common.DlgCommSetting.DlgCommSetting_Res.MsgTitle_ChangeSystem,
-                Utility.EnumIconType.Information,
-                Utility.EnumBtnType.OKCancel);
+                Utility.EnumIconType.ICON_INFOMATION,
+                Utility.EnumBtnType.BTN_OK_CAN);
 
-            if (ret == DialogResult.No)
+            if (ret != DialogResult.OK)
             {
                 this.bApply = false;
                 return;

@@ -5,8 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Clct;
-using Clct.Utility;
 
 using ArbMain;
 using System.IO;
@@ -620,7 +618,7 @@ public class FormRemote : UserControl
                         // The CH2 tab is put back at index 1 only when the model changes from
                         // WF1983 to WF1984. That is the only case where it was previously removed,
                         // so inserting it at any other time would add it twice.
-                        if (id == DataCommon.EnumDataCmnNoticeID.Model &&
+                        if (id == DataCommon.EnumDataCmnNoticeID.SysSetting &&
                             m_pCmnData.BeforeModel == DataCommon.EnumModel.WF1983)
                         {
                             Tab_ChannelChange.TabPages.Insert(1, tabPage2);
@@ -682,7 +680,7 @@ public class FormRemote : UserControl
                     Utility.UserMessage.UserMessageBox(
                         this,
                         CS_WF198x.src._11.UI_Remote.FormRemote.FormRemote_Res.Msg_CloseArbEdit, CS_WF198x.src._11.UI_Remote.FormRemote.FormRemote_Res.MsgTitle_CloseArbEdit,
-                        Utility.EnumIconType.Warning);
+                        Utility.EnumIconType.ICON_WARNING);
                     return false;
                 }
             }
@@ -837,7 +835,7 @@ public class FormRemote : UserControl
         // Clearing memory needs an explicit Yes. Any other answer leaves the instrument untouched.
         if (Utility.UserMessage.UserMessageBox(Parent,
                 CS_WF198x.src._11.UI_Remote.FormRemote.FormRemote_Res.Msg_ResetMemory, CS_WF198x.src._11.UI_Remote.FormRemote.FormRemote_Res.MsgTitle_ResetMemory,
-                Utility.EnumIconType.Question, Utility.EnumBtnType.YesNo) != DialogResult.Yes)
+                Utility.EnumIconType.ICON_QUESTION, Utility.EnumBtnType.BTN_YESNO) != DialogResult.Yes)
         {
             return; // rtn
         }

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DataCommon;
-using DataOption;
 using DataSequence;
-using DataDeviceSetup;
 
 namespace CS_WF198x
 {
@@ -348,7 +346,7 @@ namespace CS_WF198x
             String paramData = "";
 
             // Textboxのときは、入力した値を取得
-            if (s_GridTblCommon[e.ColumnIndex].celltype == EnumGridCtrlType.Textbox)
+            if (s_GridTblCommon[e.ColumnIndex].celltype == EnumGridCtrlType.TextBox)
             {
                 paramData = (String)pGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             }
@@ -410,7 +408,7 @@ namespace CS_WF198x
             String paramData = "";
 
             // Textboxのときは、入力した値を取得
-            if (s_GridTblArea[e.ColumnIndex].celltype == EnumGridCtrlType.Textbox)
+            if (s_GridTblArea[e.ColumnIndex].celltype == EnumGridCtrlType.TextBox)
             {
                 paramData = (String)pGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             }
@@ -532,7 +530,7 @@ namespace CS_WF198x
             String paramData = "";
 
             // Textboxのときは、入力した値を取得
-            if (s_GridTblAreaCH2[e.ColumnIndex].celltype == EnumGridCtrlType.Textbox)
+            if (s_GridTblAreaCH2[e.ColumnIndex].celltype == EnumGridCtrlType.TextBox)
             {
                 paramData = (String)pGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             }

@@ -405,12 +405,12 @@ namespace CS_WF198x
             {
                 if (this.m_pSeqData.StepDataCount <= 0)
                 {
-                    Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_NoStepData, FormSequence_Res.MsgTitle_NoStepData, EnumBtnType.Ok);
+                    Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_NoStepData, FormSequence_Res.MsgTitle_NoStepData, EnumBtnType.BTN_OKONLY);
                     return;
                 }
                 if (!this.m_pSeqData.CheckStepTerminal())
                 {
-                    Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_TerminalStepEnd, FormSequence_Res.MsgTitle_TerminalStepEnd, EnumBtnType.Ok);
+                    Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_TerminalStepEnd, FormSequence_Res.MsgTitle_TerminalStepEnd, EnumBtnType.BTN_OKONLY);
                     return;
                 }
             }
@@ -519,7 +519,7 @@ namespace CS_WF198x
         }
 
         /// <summary>
-        /// Reacts only to OptionUpdate. The single-channel model drops the channel 2 tab. The
+        /// Reacts only to SysSetting. The single-channel model drops the channel 2 tab. The
         /// two-channel model re-inserts it at index 1, but only when the previous model was
         /// single-channel, so the tab is never inserted twice.
         /// </summary>
@@ -528,12 +528,12 @@ namespace CS_WF198x
             switch (this.m_pCmnData.Model)
             {
                 case EnumModel.WF1983:
-                    if (id != EnumDataCmnNoticeID.OptionUpdate)
+                    if (id != EnumDataCmnNoticeID.SysSetting)
                         break;
                     this.Tab_ChannelSeq.TabPages.Remove(this.tab_SeqPage2);
                     break;
                 case EnumModel.WF1984:
-                    if (id != EnumDataCmnNoticeID.OptionUpdate || this.m_pCmnData.BeforeModel != EnumModel.WF1983)
+                    if (id != EnumDataCmnNoticeID.SysSetting || this.m_pCmnData.BeforeModel != EnumModel.WF1983)
                         break;
                     this.Tab_ChannelSeq.TabPages.Insert(1, this.tab_SeqPage2);
                     break;
@@ -570,7 +570,7 @@ namespace CS_WF198x
         {
             if (this.m_pCmnData.RunStatus != EnumRunStatus.Edit)
             {
-                Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_StopSequenceAndEditMode, FormSequence_Res.MsgTitle_StopSequenceAndEditMode, EnumBtnType.Ok);
+                Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_StopSequenceAndEditMode, FormSequence_Res.MsgTitle_StopSequenceAndEditMode, EnumBtnType.BTN_OKONLY);
                 return false;
             }
             if (this.m_ArbPopups != null)
@@ -581,14 +581,14 @@ namespace CS_WF198x
                     // list until DeactiveView clears it.
                     if (!this.m_ArbPopups[index].IsDisposed)   
                     {
-                        Utility.UserMessage.UserMessageBox(this, FormSequence_Res.Msg_CloseArbEdit, FormSequence_Res.MsgTitle_CloseArbEdit, EnumIconType.Warn);
+                        Utility.UserMessage.UserMessageBox(this, FormSequence_Res.Msg_CloseArbEdit, FormSequence_Res.MsgTitle_CloseArbEdit, EnumIconType.ICON_WARNING);
                         return false;
                     }
                 }
             }
             if (this.m_bModified)
             {
-                DialogResult dialogResult = Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_ChangeSeqData, FormSequence_Res.MsgTitle_ChangeSeqData, EnumIconType.Question, EnumBtnType.YesNoCancel);
+                DialogResult dialogResult = Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_ChangeSeqData, FormSequence_Res.MsgTitle_ChangeSeqData, EnumIconType.ICON_QUESTION, EnumBtnType.BTN_YESNO_CAN);
                 if (dialogResult == DialogResult.Yes)
                 {
                     // If the user cancels or the save fails, the whole abort is refused, so

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CommandDefinition;
 using CS_WF198x.Properties;
 
 namespace CS_WF198x
@@ -38,7 +37,7 @@ namespace CS_WF198x
                     {
                         strVal = "";
                     }
-                    if (s_GridTblAreaCH2[x].celltype == EnumGridCtrlType.Text)
+                    if (s_GridTblAreaCH2[x].celltype == EnumGridCtrlType.TextBox)
                     {
                         Grid_StepAreaCH2.Rows[i].Cells[x].Value = strVal;
                         DataSequence.EnumAreaDataID enumAreaDataID = (DataSequence.EnumAreaDataID)s_GridTblAreaCH2[x].paramid;
@@ -114,7 +113,7 @@ namespace CS_WF198x
                 {
                     strVal = "";
                 }
-                if (s_GridTblArea[x].celltype == EnumGridCtrlType.Text)
+                if (s_GridTblArea[x].celltype == EnumGridCtrlType.TextBox)
                 {
                     Grid_StepArea.Rows[step].Cells[x].Value = strVal;
                     DataSequence.EnumAreaDataID enumAreaDataID = (DataSequence.EnumAreaDataID)s_GridTblArea[x].paramid;
@@ -175,7 +174,7 @@ namespace CS_WF198x
                 {
                     strVal = "";
                 }
-                if (s_GridTblAreaCH2[x].celltype == EnumGridCtrlType.Text)
+                if (s_GridTblAreaCH2[x].celltype == EnumGridCtrlType.TextBox)
                 {
                     Grid_StepAreaCH2.Rows[step].Cells[x].Value = strVal;
                     DataSequence.EnumAreaDataID enumAreaDataID = (DataSequence.EnumAreaDataID)s_GridTblAreaCH2[x].paramid;
@@ -235,7 +234,7 @@ namespace CS_WF198x
                 for (int i = 0; i < Grid_StepArea.RowCount; i++)
                 {
 
-                    if (s_GridTblArea[x].celltype == EnumGridCtrlType.Text)
+                    if (s_GridTblArea[x].celltype == EnumGridCtrlType.TextBox)
                     {
                         DataSequence.EnumAreaDataID enumAreaDataID = (DataSequence.EnumAreaDataID)s_GridTblArea[x].paramid;
                         DataCommon.EnumWaveType type;
@@ -332,7 +331,7 @@ namespace CS_WF198x
                 for (int i = 0; i < Grid_StepAreaCH2.RowCount; i++)
                 {
 
-                    if (s_GridTblAreaCH2[x].celltype == EnumGridCtrlType.Text)
+                    if (s_GridTblAreaCH2[x].celltype == EnumGridCtrlType.TextBox)
                     {
                         DataSequence.EnumAreaDataID enumAreaDataID = (DataSequence.EnumAreaDataID)s_GridTblAreaCH2[x].paramid;
                         DataCommon.EnumWaveType type;
@@ -422,7 +421,7 @@ namespace CS_WF198x
                 }
 
 
-                if (s_GridTblArea[x].celltype == EnumGridCtrlType.Text)
+                if (s_GridTblArea[x].celltype == EnumGridCtrlType.TextBox)
                 {
                     DataSequence.EnumAreaDataID enumAreaDataID = (DataSequence.EnumAreaDataID)s_GridTblArea[x].paramid;
                         Enable = CheckSeqDispType(enumAreaDataID, type, DataCommon.EnumChannelType.Ch1);
@@ -492,7 +491,7 @@ namespace CS_WF198x
                 }
 
 
-                if (s_GridTblAreaCH2[x].celltype == EnumGridCtrlType.Text)
+                if (s_GridTblAreaCH2[x].celltype == EnumGridCtrlType.TextBox)
                 {
                     DataSequence.EnumAreaDataID enumAreaDataID = (DataSequence.EnumAreaDataID)s_GridTblAreaCH2[x].paramid;
                         Enable = CheckSeqDispType(enumAreaDataID, type, DataCommon.EnumChannelType.ch2);

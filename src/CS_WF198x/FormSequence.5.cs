@@ -336,7 +336,7 @@ namespace CS_WF198x
         {
             this.SuspendLayout();
             bool useable = false;
-            if ((m_pCmnData.ComState == DataCommon.EnumComState.Off)
+            if ((m_pCmnData.ComState == DataCommon.EnumComState.Offline)
                 || (m_pCmnData.RunStatus == DataCommon.EnumRunStatus.Edit))
             {
                 useable = true;
@@ -407,7 +407,7 @@ namespace CS_WF198x
                 {
                     // Waveform type, arb, amplitude range, symmetry and duty extend allow only
                     // Const, so Keep and Sweep are disabled for these.
-                    if (id == DataSequence.EnumAreaDataID.wav_type)
+                    if (id == DataSequence.EnumAreaDataID.wave)
                     {
                         Radio_Keep.Enabled = false;
                         Radio_Sweep.Enabled = false;
@@ -507,7 +507,7 @@ namespace CS_WF198x
         {
             this.SuspendLayout();
             bool useable = false;
-            if ((m_pCmnData.ComState == DataCommon.EnumComState.Off)
+            if ((m_pCmnData.ComState == DataCommon.EnumComState.Offline)
                 || (m_pCmnData.RunStatus == DataCommon.EnumRunStatus.Edit))
             {
                 useable = true;
@@ -569,7 +569,7 @@ namespace CS_WF198x
                 DataCommon.EnumSeqCtrlMode mode;
                 if (m_pSeqData.GetDataEnableAreaCH2(id) && GetCell_SeqCtrlModeCH2(y, x, out mode))
                 {
-                    if (id == DataSequence.EnumAreaDataID.wav_type)
+                    if (id == DataSequence.EnumAreaDataID.wave)
                     {
                         Radio_KeepCH2.Enabled = false;
                         Radio_SweepCH2.Enabled = false;
@@ -660,7 +660,7 @@ namespace CS_WF198x
         /// </summary>
         private void BtnEnable(int nRow)
         {
-            if ((m_pCmnData.ComState != DataCommon.EnumComState.Off) && (m_pCmnData.RunStatus != DataCommon.EnumRunStatus.Edit)) return;
+            if ((m_pCmnData.ComState != DataCommon.EnumComState.Offline) && (m_pCmnData.RunStatus != DataCommon.EnumRunStatus.Edit)) return;
             // Add and insert stop at MAX_STEP_NUM steps.
             if (m_pSeqData.StepDataCount < DataSequence.DataSequenceMgr.MAX_STEP_NUM)
             {

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using CS_WF198x.src._12.UI_Sequence.FormSequence;
 using DataCommon;
 using DataSequence;
-using CS_WF198x.src._11.UI_Edit.FormFunc;
-using CS_WF198x.src._11.UI_Edit;
-using CS_WF198x.src._13.UI_Mod.FormMod;
 
 namespace CS_WF198x
 {
@@ -257,13 +254,12 @@ namespace CS_WF198x
         /// <summary>
         /// 信号リセットハンドラ
         /// </summary>
-        public delegate int SequenceViewClearHdr();
         private void ClearSequneceVie()
         {
             if (null != m_SequenceViewClearHdr)
             {
                 // BeginInvoke queues the handler on the control's UI thread and returns without
-                // waiting. Its int result is not read here.
+                // waiting.
                 BeginInvoke(m_SequenceViewClearHdr);
             }
         }
@@ -271,7 +267,6 @@ namespace CS_WF198x
         /// <summary>
         /// 信号更新ハンドラ
         /// </summary>
-        public delegate int SequenceViewUpdateHdr();
         private void UpdateSequenceView()
         {
             if (null != m_SequenceViewUpdateHdr)
@@ -466,25 +461,25 @@ namespace CS_WF198x
                             if (j == nStart)
                             {
                                 ids.Add((EnumCmnDataID)s_GridTblCommon[i].paramid);
-                                if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.phase)
+                                if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.end_phase)
                                 {
-                                    ids.Add(EnumCmnDataID.phase_stat);
+                                    ids.Add(EnumCmnDataID.end_phase_enable);
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.clk)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.event_branch)
                                 {
-                                    ids.Add(EnumCmnDataID.clk_stat);
+                                    ids.Add(EnumCmnDataID.event_branch_enable);
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.sync)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.state_branch)
                                 {
-                                    ids.Add(EnumCmnDataID.sync_stat);
+                                    ids.Add(EnumCmnDataID.state_branch_enable);
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.counter)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.jump_step)
                                 {
-                                    ids.Add(EnumCmnDataID.counter_stat);
+                                    ids.Add(EnumCmnDataID.jump_step_enable);
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.trigger)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.jump_num)
                                 {
-                                    ids.Add(EnumCmnDataID.trigger_stat);
+                                    ids.Add(EnumCmnDataID.jump_num_enable);
                                 }
 
                             }
@@ -658,25 +653,25 @@ namespace CS_WF198x
                             if (j == nStart)
                             {
                                 ids.Add((EnumCmnDataID)s_GridTblCommon[i].paramid);
-                                if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.phase)
+                                if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.end_phase)
                                 {
-                                    ids.Add(EnumCmnDataID.phase_stat);
+                                    ids.Add(EnumCmnDataID.end_phase_enable);
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.clk)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.event_branch)
                                 {
-                                    ids.Add(EnumCmnDataID.clk_stat);
+                                    ids.Add(EnumCmnDataID.event_branch_enable);
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.sync)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.state_branch)
                                 {
-                                    ids.Add(EnumCmnDataID.sync_stat);
+                                    ids.Add(EnumCmnDataID.state_branch_enable);
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.counter)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.jump_step)
                                 {
-                                    ids.Add(EnumCmnDataID.counter_stat);
+                                    ids.Add(EnumCmnDataID.jump_step_enable);
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.trigger)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.jump_num)
                                 {
-                                    ids.Add(EnumCmnDataID.trigger_stat);
+                                    ids.Add(EnumCmnDataID.jump_num_enable);
                                 }
                             }
                         }
@@ -809,7 +804,7 @@ namespace CS_WF198x
         {
             // One Yes/No confirmation covers the reset of whichever grid has focus. Any other
             // answer leaves the data untouched and returns false.
-            if (Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_SettingInit, FormSequence_Res.MsgTitle_SettingInit, Utility.EnumBtnType.YesNo) != DialogResult.Yes)
+            if (Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_SettingInit, FormSequence_Res.MsgTitle_SettingInit, Utility.EnumBtnType.BTN_YESNO) != DialogResult.Yes)
             {
                 return false;
             }
@@ -836,33 +831,33 @@ namespace CS_WF198x
                                 // Clearing any of the phase, clk, sync, counter or trigger columns
                                 // also sets the phase radio buttons to Disable, not only when
                                 // phase itself is cleared.
-                                if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.phase)
+                                if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.end_phase)
                                 {
-                                    ids.Add(EnumCmnDataID.phase_stat);
+                                    ids.Add(EnumCmnDataID.end_phase_enable);
                                     Radio_PhaseEnable.Checked = false;
                                     Radio_PhaseDisable.Checked = true;
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.clk)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.event_branch)
                                 {
-                                    ids.Add(EnumCmnDataID.clk_stat);
+                                    ids.Add(EnumCmnDataID.event_branch_enable);
                                     Radio_PhaseEnable.Checked = false;
                                     Radio_PhaseDisable.Checked = true;
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.sync)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.state_branch)
                                 {
-                                    ids.Add(EnumCmnDataID.sync_stat);
+                                    ids.Add(EnumCmnDataID.state_branch_enable);
                                     Radio_PhaseEnable.Checked = false;
                                     Radio_PhaseDisable.Checked = true;
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.counter)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.jump_step)
                                 {
-                                    ids.Add(EnumCmnDataID.counter_stat);
+                                    ids.Add(EnumCmnDataID.jump_step_enable);
                                     Radio_PhaseEnable.Checked = false;
                                     Radio_PhaseDisable.Checked = true;
                                 }
-                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.trigger)
+                                else if (s_GridTblCommon[i].paramid == (byte)EnumCmnDataID.jump_num)
                                 {
-                                    ids.Add(EnumCmnDataID.trigger_stat);
+                                    ids.Add(EnumCmnDataID.jump_num_enable);
                                     Radio_PhaseEnable.Checked = false;
                                     Radio_PhaseDisable.Checked = true;
                                 }

@@ -270,7 +270,7 @@ namespace CS_WF198x
                 // below; any other combo column keeps the items set in the designer.
                 if (s_GridTblCommon[pL].celltype == EnumGridCtrlType.CmbBox)
                 {
-                    if (s_GridTblCommon[pL].paramid == (int)DataSequence.EnumCommonDataID.SeqMode)
+                    if (s_GridTblCommon[pL].paramid == (int)DataSequence.EnumCmnDataID.Auto_Hold)
                     {
                         cmb = (DataGridViewComboBoxColumn)Grid_StepCommon.Columns[pL];
                         // The items are cleared first so a repeated load does not append a second
@@ -283,7 +283,7 @@ namespace CS_WF198x
                             cmb.Items.Add(DataCommon.EnumTextMgr.GetDispText(value));
                         }
                     }
-                    if (s_GridTblCommon[pL].paramid == (int)DataSequence.EnumCommonDataID.StepMode)
+                    if (s_GridTblCommon[pL].paramid == (int)DataSequence.EnumCmnDataID.step_mode)
                     {
                         // ステップ種別
                         cmb = (DataGridViewComboBoxColumn)Grid_StepCommon.Columns[pL];
@@ -293,7 +293,7 @@ namespace CS_WF198x
                             cmb.Items.Add(DataCommon.EnumTextMgr.GetDispText(value));
                         }
                     }
-                    if (s_GridTblCommon[pL].paramid == (int)DataSequence.EnumCommonDataID.StepCtrl)
+                    if (s_GridTblCommon[pL].paramid == (int)DataSequence.EnumCmnDataID.step_code)
                     {
                         // 動作コード
                         cmb = (DataGridViewComboBoxColumn)Grid_StepCommon.Columns[pL];
@@ -303,7 +303,7 @@ namespace CS_WF198x
                             cmb.Items.Add(DataCommon.EnumTextMgr.GetDispText(value));
                         }
                     }
-                    if (s_GridTblCommon[pL].paramid == (int)DataSequence.EnumCommonDataID.NextPoint)
+                    if (s_GridTblCommon[pL].paramid == (int)DataSequence.EnumCmnDataID.Non)
                     {
                         // ステップNO
                         cmb = (DataGridViewComboBoxColumn)Grid_StepCommon.Columns[pL];
@@ -327,7 +327,7 @@ namespace CS_WF198x
                 {
                     // For the wave column the displayed text comes from EnumTextMgr, so the same
                     // text table has to be used when a cell value is turned back into a wave type.
-                    if (s_GridTblArea[pL].paramid == (int)DataSequence.EnumAreaDataID.Wave)
+                    if (s_GridTblArea[pL].paramid == (int)DataSequence.EnumAreaDataID.wave)
                     {
                         string waveStr = "";
                         cmb = (DataGridViewComboBoxColumn)Grid_StepArea.Columns[pL];
@@ -338,7 +338,7 @@ namespace CS_WF198x
                             cmb.Items.Add(waveStr);
                         }
                     }
-                    if (s_GridTblArea[pL].paramid == (int)DataSequence.EnumAreaDataID.RangeType)
+                    if (s_GridTblArea[pL].paramid == (int)DataSequence.EnumAreaDataID.amplt_range)
                     {
                         cmb = (DataGridViewComboBoxColumn)Grid_StepArea.Columns[pL];
                         cmb.Items.Clear();
@@ -347,7 +347,7 @@ namespace CS_WF198x
                             cmb.Items.Add(DataCommon.EnumTextMgr.GetDispText(value));
                         }
                     }
-                    if (s_GridTblArea[pL].paramid == (int)DataSequence.EnumAreaDataID.MakerEnab)
+                    if (s_GridTblArea[pL].paramid == (int)DataSequence.EnumAreaDataID.duty_extend)
                     {
                         cmb = (DataGridViewComboBoxColumn)Grid_StepArea.Columns[pL];
                         cmb.Items.Clear();
@@ -373,7 +373,7 @@ namespace CS_WF198x
                 Grid_StepAreaCH2.Columns[pL].Width = s_GridTblAreaCH2[pL].width;
                 if (s_GridTblAreaCH2[pL].celltype == EnumGridCtrlType.CmbBox)
                 {
-                    if (s_GridTblAreaCH2[pL].paramid == (int)DataSequence.EnumAreaDataID.Wave)
+                    if (s_GridTblAreaCH2[pL].paramid == (int)DataSequence.EnumAreaDataID.wave)
                     {
                         string waveStr = "";
                         cmb = (DataGridViewComboBoxColumn)Grid_StepAreaCH2.Columns[pL];
@@ -384,7 +384,7 @@ namespace CS_WF198x
                             cmb.Items.Add(waveStr);
                         }
                     }
-                    if (s_GridTblAreaCH2[pL].paramid == (int)DataSequence.EnumAreaDataID.RangeType)
+                    if (s_GridTblAreaCH2[pL].paramid == (int)DataSequence.EnumAreaDataID.amplt_range)
                     {
                         cmb = (DataGridViewComboBoxColumn)Grid_StepAreaCH2.Columns[pL];
                         cmb.Items.Clear();
@@ -393,7 +393,7 @@ namespace CS_WF198x
                             cmb.Items.Add(DataCommon.EnumTextMgr.GetDispText(value));
                         }
                     }
-                    if (s_GridTblAreaCH2[pL].paramid == (int)DataSequence.EnumAreaDataID.MakerEnab)
+                    if (s_GridTblAreaCH2[pL].paramid == (int)DataSequence.EnumAreaDataID.duty_extend)
                     {
                         cmb = (DataGridViewComboBoxColumn)Grid_StepAreaCH2.Columns[pL];
                         cmb.Items.Clear();

@@ -1,15 +1,6 @@
 using System;
-using WF_Base;
-using Utility.Log;
-using Utility.String;
-using Utility.Common;
 using DataSequence;
-using ArbMain.Arb1Ch;
-using ArbMain.DataModel;
-using Vertical_Fader;
-using ArbWaveFormRenderer;
 using System.Windows.Forms;
-using CS_WF198x.src._12.MW_Sequence;
 using CS_WF198x.src._12.UI_Sequence.FormSequence;
 
 namespace CS_WF198x

@@ -1,4 +1,3 @@
-using AWG198x_Control;
 
 namespace CS_WF198x
 {

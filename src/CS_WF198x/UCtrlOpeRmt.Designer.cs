@@ -29,10 +29,10 @@ namespace CS_WF198x
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCtrlOpeRmt));
-            this.Btn_OutputCH1 = new CS_WF198x.CustomControl.CustomButton();
-            this.Btn_OutputCH2 = new CS_WF198x.CustomControl.CustomButton();
-            this.Btn_OutputCH3 = new CS_WF198x.CustomControl.CustomButton();
-            this.Btn_OutputCH4 = new CS_WF198x.CustomControl.CustomButton();
+            this.Btn_OutputCH1 = new CustomControl.CustomButton();
+            this.Btn_OutputCH2 = new CustomControl.CustomButton();
+            this.Btn_OutputCH3 = new CustomControl.CustomButton();
+            this.Btn_OutputCH4 = new CustomControl.CustomButton();
             this.SuspendLayout();
             // 
             // Btn_OutputCH1

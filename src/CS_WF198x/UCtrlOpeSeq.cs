@@ -95,7 +95,7 @@ namespace CS_WF198x
                     Utility.UserMessage.UserMessageBox(this.Parent,
                         CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_NoStepData,
                         CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_NoStepData,
-                        Utility.EnumBtnType.OK);
+                        Utility.EnumBtnType.BTN_OKONLY);
                     // No request is sent on either rejection, so RunStatus stays Edit.
                     return;
                 }
@@ -105,7 +105,7 @@ namespace CS_WF198x
                     Utility.UserMessage.UserMessageBox(this.Parent,
                         CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_TerminalStepEnd,
                         CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_TerminalStepEnd,
-                        Utility.EnumBtnType.OK);
+                        Utility.EnumBtnType.BTN_OKONLY);
                     return;
                 }
             }

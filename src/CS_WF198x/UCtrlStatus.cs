@@ -54,7 +54,7 @@ namespace CS_WF198x
                 // keep their designer text and get no tooltips.
                 if ( m_pCmnData == null ){ return;}
 
-                DataCommon.DataCommonMgr.EnumModel mdl =  m_pCmnData.Model ;
+                DataCommon.EnumModel mdl =  m_pCmnData.Model ;
 
                 int ii;
                 for (ii = 0; ii < m_LabelTable.Length; ii++)

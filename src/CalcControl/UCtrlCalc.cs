@@ -16,7 +16,7 @@ namespace CalcControl
         /// </summary>
         private ArbSetting m_ArbSetting = null;
         private UCtrlMainWave m_MainWaveCtrl = null;
-        private Operation m_Operation = Operation.Add;
+        private Operation m_Operation = Operation.Plus;
 
         public UCtrlCalc()
         {

@@ -128,7 +128,7 @@ namespace CalcCreateControl
             m_SubWaveCtrl.AcceptWaveData(UCtrl_SubWave.MemHndl, m_MainWaveCtrl.MarkPosA, 0, m_ArbSetting.DataCont);
 
             if (m_CloseBtnHdr != null)
-                m_CloseBtnHdr(this, (Button)sender);
+                m_CloseBtnHdr.Invoke(this, (Button)sender);
         }
 
         /// <summary>Cancel ボタン押下処理</summary>
@@ -146,7 +146,7 @@ namespace CalcCreateControl
             }
 
             if (m_CloseBtnHdr != null)
-                m_CloseBtnHdr(this, (Button)sender);
+                m_CloseBtnHdr.Invoke(this, (Button)sender);
         }
 
         /// <summary>計算ボタン押下処理</summary>
@@ -478,7 +478,7 @@ namespace CalcCreateControl
         {
             // Only the two parameters changed by each drag mode are redisplayed; m_WaveData itself
             // is updated by MouseMoveProcess through the ref argument.
-            if (Mode == SubWaveControl.DrugMode.X_Y_PERIOD)
+            if (Mode == SubWaveControl.DrugMode.PERIOD_AMP)
             {
                 Txt_Param[(int)WaveParam.ParamPeriod].Text = WaveData.Param[WaveParam.ParamPeriod].ToString();
                 Txt_Param[(int)WaveParam.ParamAmplitude].Text = m_ArbSetting.DataToUnit(WaveData.Param[WaveParam.ParamAmplitude], 8, true, true);

@@ -259,7 +259,7 @@ namespace CreateWaveControl
             if (m_CloseBtnHdr != null)
             {
                 // ダイアログを閉じる
-                m_CloseBtnHdr(this, (Button)sender);
+                m_CloseBtnHdr.Invoke(this, (Button)sender);
             }
 
         }//End of Method Btn_OK_Click
@@ -298,7 +298,7 @@ namespace CreateWaveControl
             if (m_CloseBtnHdr != null)
             {
                 // ダイアログを閉じる
-                m_CloseBtnHdr(this, (Button)sender);
+                m_CloseBtnHdr.Invoke(this, (Button)sender);
             }
 
         }//End of Method Btn_AllOK_Click
@@ -327,7 +327,7 @@ namespace CreateWaveControl
             if (m_CloseBtnHdr != null)
             {
                 // ダイアログを閉じる
-                m_CloseBtnHdr(this, (Button)sender);
+                m_CloseBtnHdr.Invoke(this, (Button)sender);
             }
 
         }//End of Method Btn_Cancel_Click
@@ -524,7 +524,7 @@ namespace CreateWaveControl
             {
                 Utility.UserMessage.UserMessageBox(this,
                             ErrorMsgManager.GetErrorMsg(ErrorCode.NoEnableData),
-                            EnumIconType.Warning, EnumBtnType.OK);
+                            EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
                 return;
             }
 
@@ -1465,7 +1465,7 @@ namespace CreateWaveControl
                     {
                         Utility.UserMessage.UserMessageBox(this,
                                     ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
-                                    EnumIconType.Warning, EnumBtnType.OK);
+                                    EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
                         return false;
                     }
 
@@ -1490,7 +1490,7 @@ namespace CreateWaveControl
 
                         Utility.UserMessage.UserMessageBox(this,
                                     ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
-                                    EnumIconType.Warning, EnumBtnType.OK);
+                                    EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
 
                         return false;
                     }
@@ -1507,7 +1507,7 @@ namespace CreateWaveControl
 
                         Utility.UserMessage.UserMessageBox(this,
                                     ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
-                                    EnumIconType.Warning, EnumBtnType.OK);
+                                    EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
                         return false;
                     }
 
@@ -1586,7 +1586,7 @@ namespace CreateWaveControl
                     {
                         Utility.UserMessage.UserMessageBox(this,
                                     ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
-                                    EnumIconType.Warning, EnumBtnType.OK);
+                                    EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
                         return false;
                     }
 
@@ -1675,7 +1675,7 @@ namespace CreateWaveControl
                         {
                             Utility.UserMessage.UserMessageBox(this,
                                         ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
-                                        EnumIconType.Warning, EnumBtnType.OK);
+                                        EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
                             return false;
                         }
 
@@ -1730,7 +1730,7 @@ namespace CreateWaveControl
             {
                 Utility.UserMessage.UserMessageBox(this,
                             ErrorMsgManager.GetErrorMsg(ErrorCode.NoEnableData),
-                            EnumIconType.Warning, EnumBtnType.OK);
+                            EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
 
                 return false;
             }
@@ -3044,7 +3044,7 @@ namespace CreateWaveControl
         // 描画用
         private void OnSetText(Declare.TypeWaveData WaveData, DrugMode Mode)
         {
-            if (Mode == DrugMode.SIZE_AMPLITAID)
+            if (Mode == DrugMode.PERIOD_AMP)
             {
                 Txt_Param[(int)Declare.WaveParam.ParamPeriod].Text = WaveData.Param[Declare.WaveParam.ParamPeriod].ToString("0.#####0");
                 Txt_Param[(int)Declare.WaveParam.ParamAmplitude].Text = m_ArbSetting.DataToUnit(WaveData.Param[Declare.WaveParam.ParamAmplitude],

@@ -325,4 +325,41 @@ namespace DataCommon
 		Bottom_Referenced_Ramp = 0x19,	// ボトム基準スロープ
 		#endregion
 	}
+	/// <summary>
+	/// Bits of the overload status that IsOvldStatus tests.
+	/// </summary>
+	public static class EnumOvldStatusBit
+	{
+		public const byte CH1_OverLoad			= 0;
+		public const byte CH1_ISENSE_OverLimit	= 1;
+		public const byte CH2_OverLoad			= 10;
+		public const byte CH3_OverLoad			= 11;
+		public const byte CH4_OverLoad			= 12;
+	}
+
+	/// <summary>
+	/// Bit of the overheat status that IsOverHeat tests.
+	/// </summary>
+	public static class EnumOverHeatBit
+	{
+		public const Int16 OverHeat = 4;
+	}
+
+	/// <summary>
+	/// Amplitude range combo indexes shown in Vp-p (EnumSepAmpltRangeMode.Norm0 / Inv0).
+	/// </summary>
+	public enum EnumAmplTnterval
+	{
+		KEEP_V_PEAK_TO_PEAK = 0,
+		KEEP_A_PEAK_TO_PEAK = 3,
+	}
+
+	/// <summary>
+	/// Data-type word of the arbitrary waveform transfer header.
+	/// </summary>
+	public enum EnumArbTransferTypeTxt
+	{
+		ArrayPoint		= 0,
+		ControllPoint	= 1,
+	}
 }

@@ -534,7 +534,7 @@ namespace DataCommon
 		{
 			lock (this)
 			{
-				if(EnumArbTransferType.Normal == m_ArbTransferType)
+				if(EnumArbTransferType.ARRAY == m_ArbTransferType)
 				{
 					int i;
 					// 送信サイズ
@@ -970,7 +970,7 @@ namespace DataCommon
 						m_ComState = value;
 						// When the connection closes, device state is reset without notices of its
 						// own, so the UI learns of it only through the ComState notice.
-						if (m_ComState == EnumComState.Close)
+						if (m_ComState == EnumComState.Offline)
 						{
 							m_dwWarnStatus = 0;
 							m_dwOpeStatus = 0;
@@ -1118,11 +1118,11 @@ namespace DataCommon
 		public bool GetOperationEnable(EnumControlType ctrlType, EnumOperationType OpeType)
 		{
 			// 通常制御
-			if (ctrlType == EnumControlType.Normal)
+			if (ctrlType == EnumControlType.Remote)
 			{
 				// In Normal control only Output is allowed; any control type other than Normal or
 				// Sequence allows nothing.
-				if (OpeType == EnumOperationType.OnlineMode)
+				if (OpeType == EnumOperationType.Mode)
 				{ // オンラインモード
 					return false;
 				}
@@ -1146,7 +1146,7 @@ namespace DataCommon
 			// シーケンス制御
 			else if (ctrlType == EnumControlType.Sequence)
 			{
-				if (OpeType == EnumOperationType.OnlineMode)
+				if (OpeType == EnumOperationType.Mode)
 				{ // オンラインモード
 					// ホールド中／実行中には出来ない
 					if (IsOpeStatus(EnumOpeStatusBit.Seq_Hold | EnumOpeStatusBit.Seq_Run))

@@ -538,31 +538,31 @@ namespace DataCommon {
         public string[] CmnCmd = new string[System.Enum.GetValues(typeof(EnumCmnCmdType)).Length];
 
         public tagDataTable() {
-            ModelList.Add(EnumModel.WF1983, new CommInfo(EnumVenderID.NF, EnumProductID.WF1983, EnumRemoteCtrlIF.VISA_USBTMC, "192.168.0.2", ""));
-            ModelList.Add(EnumModel.WF1984, new CommInfo(EnumVenderID.NF, EnumProductID.WF1984, EnumRemoteCtrlIF.VISA_USBTMC, "192.168.0.2", ""));
+            ModelList.Add(EnumModel.WF1983, new CommInfo(EnumVenderID.MELTETIX, EnumProductID.WF1983, EnumRemoteCtrlIF.VISA_USBTMC, "192.168.0.2", ""));
+            ModelList.Add(EnumModel.WF1984, new CommInfo(EnumVenderID.MELTETIX, EnumProductID.WF1984, EnumRemoteCtrlIF.VISA_USBTMC, "192.168.0.2", ""));
 
             // Index 0 and index 1 are the two status labels; the array has room for exactly two.
             StatusText[0] = "OVER";
             StatusText[1] = "OVERHEAT";
 
-			CmnCmd[(int)EnumCmnCmdType.IDN] = "*IDN?";					// IDN
-			CmnCmd[(int)EnumCmnCmdType.OUTOn_1] = ":OUTPut1";			// Output setting session 1
-			CmnCmd[(int)EnumCmnCmdType.OUTOn_2] = ":OUTPut2";			// Output setting session 2
-			CmnCmd[(int)EnumCmnCmdType.OUTOn_3] = ":OUTPut3";			// Output setting session 3
-			CmnCmd[(int)EnumCmnCmdType.OUTOn_4] = ":OUTPut4";			// Output setting session 4
-			CmnCmd[(int)EnumCmnCmdType.RST] = "*RST";					// Initialize all Setting
-			CmnCmd[(int)EnumCmnCmdType.SEQ_STATE] = ":SEQ:STAT";		// Select SEQ's State
-			CmnCmd[(int)EnumCmnCmdType.ERR] = ":SYSTem:ERRor?";			// Get Error of equipment
-			CmnCmd[(int)EnumCmnCmdType.ST_OVER] = ":STATus:WARNing:CONDition?";		// Get Over-voltage and Over-current State
-			CmnCmd[(int)EnumCmnCmdType.ST_OH] = ":STATus:OPERation:CH1:CONDition?";	// Get CH1/CH2 setting State
-            CmnCmd[(int)EnumCmnCmdType.ST_OH_AMPL] = ":STATus:QUEStionable:CH:CONDition?";//Get the CH State of Ampl Interlock
+			CmnCmd[(int)EnumCmnCmdType.Idn] = "*IDN?";					// IDN
+			CmnCmd[(int)EnumCmnCmdType.Output] = ":OUTPut1";			// Output setting session 1
+			CmnCmd[(int)EnumCmnCmdType.Output2] = ":OUTPut2";			// Output setting session 2
+			CmnCmd[(int)EnumCmnCmdType.Output3] = ":OUTPut3";			// Output setting session 3
+			CmnCmd[(int)EnumCmnCmdType.Output4] = ":OUTPut4";			// Output setting session 4
+			CmnCmd[(int)EnumCmnCmdType.Reset] = "*RST";					// Initialize all Setting
+			CmnCmd[(int)EnumCmnCmdType.Mode] = ":SEQ:STAT";		// Select SEQ's State
+			CmnCmd[(int)EnumCmnCmdType.ErrCheck] = ":SYSTem:ERRor?";			// Get Error of equipment
+			CmnCmd[(int)EnumCmnCmdType.WarnState] = ":STATus:WARNing:CONDition?";		// Get Over-voltage and Over-current State
+			CmnCmd[(int)EnumCmnCmdType.OpeState] = ":STATus:OPERation:CH1:CONDition?";	// Get CH1/CH2 setting State
+            CmnCmd[(int)EnumCmnCmdType.CONDition] = ":STATus:QUEStionable:CH:CONDition?";//Get the CH State of Ampl Interlock
             // Format placeholders: {0} and {1} fill the first two arguments, and {2} follows the
             // '#'. Callers must use string.Format with three arguments.
-            CmnCmd[(int)EnumCmnCmdType.WAVE_DEF] = ":TRAC:DATA {0},\"{1}\",#{2}";
-            CmnCmd[(int)EnumCmnCmdType.WAVE_GET] = ":TRAC:DATA?";
+            CmnCmd[(int)EnumCmnCmdType.ArbSet] = ":TRAC:DATA {0},\"{1}\",#{2}";
+            CmnCmd[(int)EnumCmnCmdType.ArbGet] = ":TRAC:DATA?";
             // The trailing space is part of the command, so the operand can be appended directly.
-            CmnCmd[(int)EnumCmnCmdType.WAVE_RST] = ":TRAC:DELete ";
-            CmnCmd[(int)EnumCmnCmdType.GTL] = ":SYSTem:GTL";
+            CmnCmd[(int)EnumCmnCmdType.ArbClear] = ":TRAC:DELete ";
+            CmnCmd[(int)EnumCmnCmdType.GoToLocal] = ":SYSTem:GTL";
         }
 
         public bool CheckValidate() {

@@ -1,5 +1,4 @@
 using DataCommon;
-using DataNonVolatile;
 using MELTETIX.Comm.Lib;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -240,51 +239,51 @@ namespace DataSequence
 			cmn_rng = new DataCommon.tagDataRange[System.Enum.GetValues(typeof(EnumCmnDataID)).Length];
 			// A member with no line here keeps the default slot value, and CheckValidate does not
 			// detect that.
-			cmn_rng[(int)EnumCmnDataID.Time] = new tagDataRange(1, 0, 100000000, 0, 100000, 0, 5);
-			cmn_rng[(int)EnumCmnDataID.AutoHold] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
-			cmn_rng[(int)EnumCmnDataID.EndPhase] = new tagDataRange(0, 0, 360000, 0, 0, 0, 3);
-			cmn_rng[(int)EnumCmnDataID.EndPhaseEable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
-			cmn_rng[(int)EnumCmnDataID.EventBranch] = new tagDataRange(1, 0, 1023, 0, 1, 0, 0);
-			cmn_rng[(int)EnumCmnDataID.EventBranchEnable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
-			cmn_rng[(int)EnumCmnDataID.StateBranch] = new tagDataRange(1, 0, 1023, 0, 1, 0, 0);
-			cmn_rng[(int)EnumCmnDataID.StateBranchEnable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
-			cmn_rng[(int)EnumCmnDataID.JumpStep] = new tagDataRange(1, 0, 1023, 0, 1, 0, 0);
-			cmn_rng[(int)EnumCmnDataID.JumpStepEnable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
-			cmn_rng[(int)EnumCmnDataID.JumpNum] = new tagDataRange(1, 0, 9999, 0, 1, 0, 0);
-			cmn_rng[(int)EnumCmnDataID.JumpNumEnable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
-			cmn_rng[(int)EnumCmnDataID.StepMode] = new tagDataRange(0, 0, 1, 0, 0, 0, 0);
-			cmn_rng[(int)EnumCmnDataID.StepCode] = new tagDataRange(0, 0, 15, 0, 0, 0, 0);
+			cmn_rng[(int)EnumCmnDataID.time] = new tagDataRange(1, 0, 100000000, 0, 100000, 0, 5);
+			cmn_rng[(int)EnumCmnDataID.Auto_Hold] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
+			cmn_rng[(int)EnumCmnDataID.end_phase] = new tagDataRange(0, 0, 360000, 0, 0, 0, 3);
+			cmn_rng[(int)EnumCmnDataID.end_phase_enable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
+			cmn_rng[(int)EnumCmnDataID.event_branch] = new tagDataRange(1, 0, 1023, 0, 1, 0, 0);
+			cmn_rng[(int)EnumCmnDataID.event_branch_enable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
+			cmn_rng[(int)EnumCmnDataID.state_branch] = new tagDataRange(1, 0, 1023, 0, 1, 0, 0);
+			cmn_rng[(int)EnumCmnDataID.state_branch_enable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
+			cmn_rng[(int)EnumCmnDataID.jump_step] = new tagDataRange(1, 0, 1023, 0, 1, 0, 0);
+			cmn_rng[(int)EnumCmnDataID.jump_step_enable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
+			cmn_rng[(int)EnumCmnDataID.jump_num] = new tagDataRange(1, 0, 9999, 0, 1, 0, 0);
+			cmn_rng[(int)EnumCmnDataID.jump_num_enable] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
+			cmn_rng[(int)EnumCmnDataID.step_mode] = new tagDataRange(0, 0, 1, 0, 0, 0, 0);
+			cmn_rng[(int)EnumCmnDataID.step_code] = new tagDataRange(0, 0, 15, 0, 0, 0, 0);
 
 			area_rng = new DataCommon.tagDataRange[System.Enum.GetValues(typeof(EnumAreaDataID)).Length];
-			area_rng[(int)EnumAreaDataID.Wave] = new tagDataRange(0, 0, 5, 0, 0, 0, 0);
-			area_rng[(int)EnumAreaDataID.ARB] = new tagDataRange(0, 0, 4096, 0, 0, 0, 0);
+			area_rng[(int)EnumAreaDataID.wave] = new tagDataRange(0, 0, 5, 0, 0, 0, 0);
+			area_rng[(int)EnumAreaDataID.arb] = new tagDataRange(0, 0, 4096, 0, 0, 0, 0);
 			// 2000000000000000 is a long literal; it exceeds int range.
-			area_rng[(int)EnumAreaDataID.Freq] = new tagDataRange(0, 0, 20000000, 2000000000000000, 1000, 100000000000, 8);
-			area_rng[(int)EnumAreaDataID.FreqMode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
-			area_rng[(int)EnumAreaDataID.Amplt] = new tagDataRange(0, 0, 210000, 0, 1000, 0, 4);
-			area_rng[(int)EnumAreaDataID.AmpltMode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
-			area_rng[(int)EnumAreaDataID.AmpltRange] = new tagDataRange(0, 0, 5, 0, 0, 0, 0);
-			area_rng[(int)EnumAreaDataID.Offset] = new tagDataRange(-105000, 0, 105000, 0, 0, 0, 4);
-			area_rng[(int)EnumAreaDataID.OffsetMode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
-			area_rng[(int)EnumAreaDataID.PhaseStart] = new tagDataRange(-1800000, 0, 1800000, 0, 0, 0, 3);
-			area_rng[(int)EnumAreaDataID.PhaseStartMode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
-			area_rng[(int)EnumAreaDataID.Symm] = new tagDataRange(0, 0, 10000, 0, 5000, 0, 2);
-			area_rng[(int)EnumAreaDataID.Duty] = new tagDataRange(1, 0, 999999, 0, 500000, 0, 4);
-			area_rng[(int)EnumAreaDataID.DutyMode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
-			area_rng[(int)EnumAreaDataID.DutyExtend] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
+			area_rng[(int)EnumAreaDataID.freq] = new tagDataRange(0, 0, 20000000, 2000000000000000, 1000, 100000000000, 8);
+			area_rng[(int)EnumAreaDataID.freq_mode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
+			area_rng[(int)EnumAreaDataID.amplt] = new tagDataRange(0, 0, 210000, 0, 1000, 0, 4);
+			area_rng[(int)EnumAreaDataID.amplt_mode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
+			area_rng[(int)EnumAreaDataID.amplt_range] = new tagDataRange(0, 0, 5, 0, 0, 0, 0);
+			area_rng[(int)EnumAreaDataID.offset] = new tagDataRange(-105000, 0, 105000, 0, 0, 0, 4);
+			area_rng[(int)EnumAreaDataID.offset_mode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
+			area_rng[(int)EnumAreaDataID.phase_start] = new tagDataRange(-1800000, 0, 1800000, 0, 0, 0, 3);
+			area_rng[(int)EnumAreaDataID.phase_start_mode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
+			area_rng[(int)EnumAreaDataID.symm] = new tagDataRange(0, 0, 10000, 0, 5000, 0, 2);
+			area_rng[(int)EnumAreaDataID.duty] = new tagDataRange(1, 0, 999999, 0, 500000, 0, 4);
+			area_rng[(int)EnumAreaDataID.duty_mode] = new tagDataRange(0, 0, 2, 0, 0, 0, 0);
+			area_rng[(int)EnumAreaDataID.duty_extend] = new tagDataRange(0, 0, 1, 0, 0, 0, 0); // ON/OFF
 
 			// Entries ending in ? are queries the instrument answers; the rest expect no reply.
-			command[(int)EnumSeqPrmCmd.CMD_TRAC_SEQ] = ":TRAC:SEQ 0,,";
-			command[(int)EnumSeqPrmCmd.CMD_TRIG_COMP] = ":TRIG:COMP";
-			command[(int)EnumSeqPrmCmd.CMD_TRIG_SEL_EXEC_EDIT] = ":TRIG:SEL:EXEC EDIT";
-			command[(int)EnumSeqPrmCmd.CMD_TRIG_SEL_EXEC_STAR] = ":TRIG:SEL:EXEC STAR";
-			command[(int)EnumSeqPrmCmd.CMD_TRIG_SEL_EXEC_HOLD] = ":TRIG:SEL:EXEC HOLD";
-			command[(int)EnumSeqPrmCmd.CMD_TRIG_SEL_EXEC_RES] = ":TRIG:SEL:EXEC RES";
-			command[(int)EnumSeqPrmCmd.CMD_TRIG_SEL_EXEC_STOP] = ":TRIG:SEL:EXEC STOP";
-			command[(int)EnumSeqPrmCmd.CMD_TRIG_SEL_EXEC_IST] = ":TRIG:SEL:EXEC IST";
-			command[(int)EnumSeqPrmCmd.CMD_TRIG_SEL_EXEC_EBR] = ":TRIG:SEL:EXEC EBR";
-			command[(int)EnumSeqPrmCmd.CMD_SEQ_NUM] = ":SEQ:CST?";
-			command[(int)EnumSeqPrmCmd.CMD_TRAC_NUM] = ":TRAC:SEQ? 0";
+			command[(int)EnumSeqPrmCmd.Setting] = ":TRAC:SEQ 0,,";
+			command[(int)EnumSeqPrmCmd.Compile] = ":TRIG:COMP";
+			command[(int)EnumSeqPrmCmd.Edit] = ":TRIG:SEL:EXEC EDIT";
+			command[(int)EnumSeqPrmCmd.Start] = ":TRIG:SEL:EXEC STAR";
+			command[(int)EnumSeqPrmCmd.Hold] = ":TRIG:SEL:EXEC HOLD";
+			command[(int)EnumSeqPrmCmd.Resume] = ":TRIG:SEL:EXEC RES";
+			command[(int)EnumSeqPrmCmd.Stop] = ":TRIG:SEL:EXEC STOP";
+			command[(int)EnumSeqPrmCmd.ImmStop] = ":TRIG:SEL:EXEC IST";
+			command[(int)EnumSeqPrmCmd.EvBranch] = ":TRIG:SEL:EXEC EBR";
+			command[(int)EnumSeqPrmCmd.RunStep] = ":SEQ:CST?";
+			command[(int)EnumSeqPrmCmd.Recieve] = ":TRAC:SEQ? 0";
 		}
 
 		/// <summary>

@@ -9,8 +9,6 @@ using Utility;
 
 namespace DataSequence
 {
-    // イベント
-    public delegate void UpdateSequenceHdr();
 
     public class DataSequenceMgr
     {
@@ -1747,7 +1745,7 @@ namespace DataSequence
                     // prompt. Answering No cancels the delete before anything changes.
                     if ((alert == false) && (m_Setting.datalist[i].cmn.jump_step_enable == true) && (step == (m_Setting.datalist[i].cmn.jump_step - 1)))
                     {
-                        if (UserMessage.UserMessageBox(m_frmParent, CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_DeleteJumptoSetting, CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_DeleteJumptoSetting, EnumBtnType.YESNO) == DialogResult.No)
+                        if (UserMessage.UserMessageBox(m_frmParent, CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_DeleteJumptoSetting, CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_DeleteJumptoSetting, EnumBtnType.BTN_YESNO) == DialogResult.No)
                         {
                             return false;
                         }

@@ -95,4 +95,12 @@ namespace DataCommon
 		ZoomX_524288 = 524288,
 		ZoomX_1048576 = 1048576,
 	}
+
+	/// <summary>
+	/// The data count is divided by ZoomX_BaseP4 to find the largest zoom level.
+	/// </summary>
+	public enum EnumZoomXBase
+	{
+		ZoomX_BaseP4 = 4,
+	}
 }

@@ -178,7 +178,7 @@ namespace MainWaveControl
                 // Every assignment through the property notifies the registered handler, even when
                 // the value has not changed.
                 if (m_UndoFlagHdr != null)
-                    m_UndoFlagHdr(m_UndoState);
+                    m_UndoFlagHdr.Invoke(m_UndoState);
             }
         }
 
@@ -1632,7 +1632,7 @@ namespace MainWaveControl
 
             // Xend
             nLength = 0;
-            if (zoomX == ZoomX.Clear)
+            if (zoomX == ZoomX.Default)
             {
                 // 全体表示
                 int nMaxSample = m_ArbSetting.GetMainData();
@@ -1685,7 +1685,7 @@ namespace MainWaveControl
             Txt_MarkA0.Text = m_ArbSetting.AddrToUnit(MarkPosA, 8, true);
             Txt_MarkA1.Text = m_ArbSetting.DataToUnit(WaveDataA, 8, true);
 
-            if (type == DataCommon.EnumMenuType.Select_All)
+            if (type == DataCommon.EnumMenuType.Width)
             {
                 // Select All(Ctrl+A)では、現状のDispAreaを強制的にMarkPosA,Bにセットする必要がある
                 MarkPosB = m_DispArea.Width;
@@ -1716,7 +1716,7 @@ namespace MainWaveControl
             m_nDisp = 1 - m_nDisp;
             // After a swap, an Enable state becomes Cancel and any other state becomes Default.
             // This tells the handler set in m_UndoFlagHdr which way the last swap went.
-            if (m_UndoState == Undo.Enable)
+            if (m_UndoState == Undo.Default)
                 UndoFlag = Undo.Cancel;
             else
                 UndoFlag = Undo.Default;

@@ -17,6 +17,16 @@ namespace RCComm
         public const int GP_ERRCHECK = 8;
 
         /// <summary>
+        /// Results of the handlers (RCC_*) and of RemoteControlMgr's requests (RC_*):
+        /// RC_RESP means the instrument answered the error check with an error.
+        /// </summary>
+        public const int RCC_OK = GP_NORMAL;
+        public const int RCC_ERR = GP_ERROR;
+        public const int RC_SUCCESS = GP_NORMAL;
+        public const int RC_ERROR = GP_ERROR;
+        public const int RC_RESP = GP_ERRCHECK;
+
+        /// <summary>
         /// Empty until a derived class records a failure; nothing here clears it on a later
         /// success.
         /// </summary>

@@ -56,7 +56,7 @@ namespace RCComm
         /// Seeded with defaults. ConnectAndTargetCheck overwrites it from m_pCmnData before any
         /// connection is made.
         /// </summary>
-        protected CommInfo m_CommInfo = new CommInfo(EnumVenderID.NF, EnumProductID.WF1983, EnumRemoteCtrlIF.VISA_USBTMC, "192.168.0.2", "");
+        protected CommInfo m_CommInfo = new CommInfo(EnumVenderID.MELTETIX, EnumProductID.WF1983, EnumRemoteCtrlIF.VISA_USBTMC, "192.168.0.2", "");
         protected string m_Serialno = "";
 
         protected Form m_frmMain;
@@ -499,7 +499,7 @@ namespace RCComm
             // Any non-zero reply counts as on.
             m_pCmnData.OutpState = (uiVal == 0) ? false : true;
 
-            // Output 2 is read only on WF1984, and outputs 2 to 4 only on WF1986 and WF1988. Other
+            // Output 2 is read only on WF1984. Other
             // models use CH1 only.
             switch (m_Model)
             {
@@ -509,26 +509,6 @@ namespace RCComm
                     if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS || !uint.TryParse(recv, out uiVal))
                         throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
                     m_pCmnData.OutpStateCH2 = (uiVal == 0) ? false : true;
-                    break;
-                case EnumModel.WF1986:
-                case EnumModel.WF1988:
-                    uiVal = 0;
-                    send = string.Format("{0}?", m_pCmnData.GetCommonCmd(EnumCmnCmdType.Output2));
-                    if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS || !uint.TryParse(recv, out uiVal))
-                        throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
-                    m_pCmnData.OutpStateCH2 = (uiVal == 0) ? false : true;
-
-                    uiVal = 0;
-                    send = string.Format("{0}?", m_pCmnData.GetCommonCmd(EnumCmnCmdType.Output3));
-                    if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS || !uint.TryParse(recv, out uiVal))
-                        throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
-                    m_pCmnData.OutpStateCH3 = (uiVal == 0) ? false : true;
-
-                    uiVal = 0;
-                    send = string.Format("{0}?", m_pCmnData.GetCommonCmd(EnumCmnCmdType.Output4));
-                    if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS || !uint.TryParse(recv, out uiVal))
-                        throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
-                    m_pCmnData.OutpStateCH4 = (uiVal == 0) ? false : true;
                     break;
             }
 
@@ -600,26 +580,6 @@ namespace RCComm
                     if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS || !uint.TryParse(recv, out uiVal))
                         throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
                     m_pCmnData.OutpStateCH2 = (uiVal == 0) ? false : true;
-                    break;
-                case EnumModel.WF1986:
-                case EnumModel.WF1988:
-                    uiVal = 0;
-                    send = string.Format("{0}?", m_pCmnData.GetCommonCmd(EnumCmnCmdType.Output2));
-                    if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS || !uint.TryParse(recv, out uiVal))
-                        throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
-                    m_pCmnData.OutpStateCH2 = (uiVal == 0) ? false : true;
-
-                    uiVal = 0;
-                    send = string.Format("{0}?", m_pCmnData.GetCommonCmd(EnumCmnCmdType.Output3));
-                    if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS || !uint.TryParse(recv, out uiVal))
-                        throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
-                    m_pCmnData.OutpStateCH3 = (uiVal == 0) ? false : true;
-
-                    uiVal = 0;
-                    send = string.Format("{0}?", m_pCmnData.GetCommonCmd(EnumCmnCmdType.Output4));
-                    if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS || !uint.TryParse(recv, out uiVal))
-                        throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
-                    m_pCmnData.OutpStateCH4 = (uiVal == 0) ? false : true;
                     break;
             }
 
@@ -1065,35 +1025,6 @@ namespace RCComm
                         }
                     }
                     break;
-                case EnumModel.WF1986:
-                case EnumModel.WF1988:
-                    foreach (DataRemote.EnumCommonDataID val in Enum.GetValues(typeof(DataRemote.EnumCommonDataID)))
-                    {
-                        if (!m_pRmtData.GetCommandCommonCH2(val, false, out send))
-                            continue;
-
-                        if (val == DataRemote.EnumCommonDataID.fctn)
-                        {
-                            if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS)
-                            {
-                                throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
-                            }
-                        }
-                        else
-                        {
-                            nRet = ReqCommand(send, false, ref recvError);
-
-                            if (nRet == RCCommBase.RC_RESP)
-                            {
-                                throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_ErrorCheckResp, recvError);
-                            }
-                            else if (nRet != RCCommBase.RC_SUCCESS)
-                            {
-                                throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
-                            }
-                        }
-                    }
-                    break;
             }
         }
 
@@ -1125,23 +1056,6 @@ namespace RCComm
             switch (m_Model)
             {
                 case EnumModel.WF1984:
-                    foreach (DataRemote.EnumCommonDataID val in Enum.GetValues(typeof(DataRemote.EnumCommonDataID)))
-                    {
-                        // directは取得コマンドなし
-                        if (val == DataRemote.EnumCommonDataID.period || !m_pRmtData.GetCommandCommonCH2(val, true, out send))
-                            continue;
-
-                        if (ReqInquiry(send, out recv) != RCCommBase.RC_SUCCESS)
-                        {
-                            throw new RemoteCommErrorException(Properties.Resources.CmnMsgTitle_CommTimeout, Properties.Resources.CmnMsg_CommTimeout, true);
-                        }
-
-                        int nRsp=0;
-                        m_pRmtData.SetSettingCommonCH2(val, recv, nRsp,false);
-                    }
-                    break;
-                case EnumModel.WF1986:
-                case EnumModel.WF1988:
                     foreach (DataRemote.EnumCommonDataID val in Enum.GetValues(typeof(DataRemote.EnumCommonDataID)))
                     {
                         // directは取得コマンドなし
@@ -1620,16 +1534,16 @@ namespace RCComm
             switch (chan)
             {
                 case 1:
-                    m_pSeqData.SetStepAreaData(step, id, val, EnumChannelType.CH1);
+                    m_pSeqData.SetStepAreaData(step, id, val, EnumChannelType.Ch1);
                     break;
                 case 2:
-                    m_pSeqData.SetStepAreaData(step, id, val, EnumChannelType.CH2);
+                    m_pSeqData.SetStepAreaData(step, id, val, EnumChannelType.ch2);
                     break;
                 case 3:
-                    m_pSeqData.SetStepAreaData(step, id, val, EnumChannelType.CH3);
+                    m_pSeqData.SetStepAreaData(step, id, val, EnumChannelType.ch3);
                     break;
                 case 4:
-                    m_pSeqData.SetStepAreaData(step, id, val, EnumChannelType.CH4);
+                    m_pSeqData.SetStepAreaData(step, id, val, EnumChannelType.ch4);
                     break;
             }
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DataArbMain;
 using Declare;
-using PWExpr;
 
 namespace SubWaveControl
 {
@@ -63,7 +62,7 @@ namespace SubWaveControl
                 IntPtr WaveDataPen = DllFunc.SelectObject( hdc, hPenBlack );
                 DllFunc.W_DrawGrid( hdc, ClientSize.Width, ClientSize.Height );
                 DllFunc.SelectObject( hdc, hPenRed );
-                DllFunc.W_DrawWave2( hdc, MemHndl, WaveData.StartX, 0, WaveData.Param[(int)WaveParam.ParamSize], 0xFFFEu, ClientSize.Width, ClientSize.Height );
+                DllFunc.W_DrawWave2( hdc, MemHndl, WaveData.StartX, 0, WaveData.Param[WaveParam.ParamSize], 0xFFFEu, ClientSize.Width, ClientSize.Height );
                 DllFunc.SelectObject( hdc, WaveDataPen );
             }
             catch
@@ -171,32 +170,32 @@ namespace SubWaveControl
                 {
                     case CreateMode.Mode_Sin:
                         nResult = DllFunc.W_MakeSin( m_MemManager.GetMemHndl(), WaveData.StartX, WaveData.EndX - WaveData.StartX,
-                                        WaveData.Param[(int)WaveParam.ParamOffset], WaveData.Param[(int)WaveParam.ParamAmplitude],
-                                        WaveData.Param[(int)WaveParam.ParamPeriod], WaveData.Param[(int)WaveParam.ParamPhase] );
+                                        WaveData.Param[WaveParam.ParamOffset], WaveData.Param[WaveParam.ParamAmplitude],
+                                        WaveData.Param[WaveParam.ParamPeriod], WaveData.Param[WaveParam.ParamPhase] );
                         break;
 
                     case CreateMode.Mode_Triangle:
                         nResult = DllFunc.W_MakeTriangle( m_MemManager.GetMemHndl(), WaveData.StartX, WaveData.EndX - WaveData.StartX,
-                                        WaveData.Param[(int)WaveParam.ParamOffset], WaveData.Param[(int)WaveParam.ParamAmplitude],
-                                        WaveData.Param[(int)WaveParam.ParamPeriod], WaveData.Param[(int)WaveParam.ParamPhase],
-                                        WaveData.Param[(int)WaveParam.ParamSymmetry] );
+                                        WaveData.Param[WaveParam.ParamOffset], WaveData.Param[WaveParam.ParamAmplitude],
+                                        WaveData.Param[WaveParam.ParamPeriod], WaveData.Param[WaveParam.ParamPhase],
+                                        WaveData.Param[WaveParam.ParamSymmetry] );
                         break;
 
                     case CreateMode.Mode_Square:
                         nResult = DllFunc.W_MakeSquare( m_MemManager.GetMemHndl(), WaveData.StartX, WaveData.EndX - WaveData.StartX,
-                                        WaveData.Param[(int)WaveParam.ParamOffset], WaveData.Param[(int)WaveParam.ParamAmplitude],
-                                        WaveData.Param[(int)WaveParam.ParamPeriod], WaveData.Param[(int)WaveParam.ParamPhase],
-                                        WaveData.Param[(int)WaveParam.ParamDuty], WaveData.Param[(int)WaveParam.ParamTrtf] );
+                                        WaveData.Param[WaveParam.ParamOffset], WaveData.Param[WaveParam.ParamAmplitude],
+                                        WaveData.Param[WaveParam.ParamPeriod], WaveData.Param[WaveParam.ParamPhase],
+                                        WaveData.Param[WaveParam.ParamDuty], WaveData.Param[WaveParam.ParamTrtf] );
                         break;
 
                     case CreateMode.Mode_Noise:
                         nResult = DllFunc.W_MakeNoise( m_MemManager.GetMemHndl(), WaveData.StartX, WaveData.EndX - WaveData.StartX,
-                                        WaveData.Param[(int)WaveParam.ParamOffset], WaveData.Param[(int)WaveParam.ParamAmplitude] );
+                                        WaveData.Param[WaveParam.ParamOffset], WaveData.Param[WaveParam.ParamAmplitude] );
                         break;
 
                     case CreateMode.Mode_DC:
                         nResult = DllFunc.W_MakeDC( m_MemManager.GetMemHndl(), WaveData.StartX, WaveData.EndX - WaveData.StartX,
-                                        WaveData.Param[(int)WaveParam.ParamOffset] );
+                                        WaveData.Param[WaveParam.ParamOffset] );
                         break;
 
                     case CreateMode.Mode_Expression:
@@ -250,7 +249,7 @@ namespace SubWaveControl
                         if( nResult != 0 )
                         {
                             Utility.UserMessage.UserMessageBox( this, ArbMain.ErrorMsgManager.GetErrorMsg( (ArbMain.ErrorCode)nResult ),
-                                Utility.EnumIconType.WARNING, Utility.EnumBtnType.OK );
+                                Utility.EnumIconType.ICON_WARNING, Utility.EnumBtnType.BTN_OKONLY );
                             return -1;
                         }
 
@@ -499,7 +498,7 @@ namespace SubWaveControl
                             nResult = DllFunc.EvalArray1( WaveData.StartX, WaveData.EndX - WaveData.StartX, m_MemManager.GetMemHndl(), ref nErrPos, strEvalPwf );
                             if( nResult != 0 )
                             {
-                                Utility.UserMessage.UserMessageBox( this, ArbMain.ErrorMsgManager.GetErrorMsg( (ArbMain.ErrorCode)nResult ), Utility.EnumIconType.WARNING, Utility.EnumBtnType.OK );
+                                Utility.UserMessage.UserMessageBox( this, ArbMain.ErrorMsgManager.GetErrorMsg( (ArbMain.ErrorCode)nResult ), Utility.EnumIconType.ICON_WARNING, Utility.EnumBtnType.BTN_OKONLY );
                                 return -1;
                             }
                             if( ( waveform != DataCommon.EnumPWFWaveformID.Oscillation_Surge ) || bYpkSet )
@@ -671,7 +670,7 @@ namespace SubWaveControl
             {
                 if( DllFunc.EvalOneL( strEval, ref Value, ref Error ) != 0 )
                 {
-                    Utility.UserMessage.UserMessageBox( this, ArbMain.ErrorMsgManager.GetErrorMsg( ArbMain.ErrorCode.WrongConst ), Utility.EnumIconType.WARNING, Utility.EnumBtnType.OK );
+                    Utility.UserMessage.UserMessageBox( this, ArbMain.ErrorMsgManager.GetErrorMsg( ArbMain.ErrorCode.WrongConst ), Utility.EnumIconType.ICON_WARNING, Utility.EnumBtnType.BTN_OKONLY );
                     return false;
                 }
                 WaveData.StartX = Value;
@@ -679,7 +678,7 @@ namespace SubWaveControl
                 strEval = Expr.Trim() + WaveData.EndX.ToString().Trim();
                 if( DllFunc.EvalOneL( strEval, ref Value, ref Error ) != 0 )
                 {
-                    Utility.UserMessage.UserMessageBox( this, ArbMain.ErrorMsgManager.GetErrorMsg( ArbMain.ErrorCode.WrongConst ), Utility.EnumIconType.WARNING, Utility.EnumBtnType.OK );
+                    Utility.UserMessage.UserMessageBox( this, ArbMain.ErrorMsgManager.GetErrorMsg( ArbMain.ErrorCode.WrongConst ), Utility.EnumIconType.ICON_WARNING, Utility.EnumBtnType.BTN_OKONLY );
                     return false;
                 }
             }
@@ -757,23 +756,23 @@ namespace SubWaveControl
                     // Dragging right shortens the period and dragging up raises the amplitude.
                     // Deltas are taken from the last point, and that point is updated below, so
                     // motion adds up step by step without jumps.
-                    WaveData.Param[(int)WaveParam.ParamPeriod] -= ( m_DragData.IncX * ( e.X - m_DragData.X ) );
-                    WaveData.Param[(int)WaveParam.ParamAmplitude] += ( m_DragData.IncY * ( m_DragData.Y - e.Y ) );
+                    WaveData.Param[WaveParam.ParamPeriod] -= ( m_DragData.IncX * ( e.X - m_DragData.X ) );
+                    WaveData.Param[WaveParam.ParamAmplitude] += ( m_DragData.IncY * ( m_DragData.Y - e.Y ) );
                 }
                 else if( m_DragData.DragMode == DrugMode.OFF_PHASE )
                 {
-                    WaveData.Param[(int)WaveParam.ParamPhase] += ( m_DragData.IncX * ( m_DragData.X - e.X ) );
-                    WaveData.Param[(int)WaveParam.ParamOffset] += ( m_DragData.IncY * ( m_DragData.Y - e.Y ) );
+                    WaveData.Param[WaveParam.ParamPhase] += ( m_DragData.IncX * ( m_DragData.X - e.X ) );
+                    WaveData.Param[WaveParam.ParamOffset] += ( m_DragData.IncY * ( m_DragData.Y - e.Y ) );
                 }
                 else if( m_DragData.DragMode == DrugMode.SYM_DUTY )
                 {
                     if( WaveData.WaveType == CreateMode.Mode_Triangle )
-                        WaveData.Param[(int)WaveParam.ParamSymmetry] -= ( m_DragData.IncX * ( m_DragData.X - e.X ) );
+                        WaveData.Param[WaveParam.ParamSymmetry] -= ( m_DragData.IncX * ( m_DragData.X - e.X ) );
                     else
                     {
-                        WaveData.Param[(int)WaveParam.ParamDuty] -= ( m_DragData.IncX * ( m_DragData.X - e.X ) );
+                        WaveData.Param[WaveParam.ParamDuty] -= ( m_DragData.IncX * ( m_DragData.X - e.X ) );
                         // Duty and rise/fall time move together by the same amount.
-                        WaveData.Param[(int)WaveParam.ParamTrtf] -= ( m_DragData.IncX * ( m_DragData.X - e.X ) );
+                        WaveData.Param[WaveParam.ParamTrtf] -= ( m_DragData.IncX * ( m_DragData.X - e.X ) );
                     }
                 }
                 m_DragData.X = e.X;

@@ -213,7 +213,7 @@ namespace MELTETIX.Comm
 								USBTMC_REN_CONTROL,
 								&req,
 								Marshal.SizeOf<USBTMC_INITATE_CLEAR>(req),
-								null,
+								(void*)null,
 								0,
 								&len,
 								null))
@@ -234,7 +234,7 @@ namespace MELTETIX.Comm
 							USBTMC_DEVICE_CLEAR,
 							null,
 							0,
-							null,
+							(void*)null,
 							0,
 							&len,
 							null);
@@ -247,7 +247,7 @@ namespace MELTETIX.Comm
 							USBTMC_ABORT_BULK,
 							null,
 							0,
-							null,
+							(void*)null,
 							0,
 							&len,
 							null);
@@ -260,7 +260,7 @@ namespace MELTETIX.Comm
 							USBTMC_ABORT_INT,
 							null,
 							0,
-							null,
+							(void*)null,
 							0,
 							&len,
 							null);

@@ -47,5 +47,43 @@ namespace MELTETIX.Comm.Lib
 			m_Terminate = Win32Wrapper.INVALID_HANDLE_VALUE;
 			m_Handle = Win32Wrapper.INVALID_HANDLE_VALUE;
 		}
+
+		/// <summary>
+		/// Monitor thread: waits on the interrupt pipe until Stop signals the terminate event.
+		/// bTag 0x81 is an SRQ; any other tag answers a READ_STATUS_BYTE request.
+		/// </summary>
+		unsafe private void Run()
+		{
+			IntPtr* handles = stackalloc IntPtr[2];
+			handles[0] = (IntPtr)m_Terminate;
+			handles[1] = m_OverlappedIO.Status.EventHandle;
+			while (true)
+			{
+				USBTMC_SRQ_NOTIFICATION val;
+				int len = 0;
+				fixed (System.Threading.NativeOverlapped* ov = &m_OverlappedIO.Status)
+				{
+					Win32Wrapper.DeviceIoControl((IntPtr)m_Handle, USBTMCDriver.USBTMC_WAIT_SRQ, null, 0,
+						&val, sizeof(USBTMC_SRQ_NOTIFICATION), &len, ov);
+					if (Win32Wrapper.WaitForMultipleObjects(2, handles, false, Win32Wrapper.WAIT_INFINITE) != Win32Wrapper.WAIT_OBJECT_0 + 1)
+					{
+						m_Observer.SRQMonitorTerminated();
+						return;
+					}
+					if (!Win32Wrapper.GetOverlappedResult((IntPtr)m_Handle, ov, &len, true) || len < sizeof(USBTMC_SRQ_NOTIFICATION))
+					{
+						continue;
+					}
+				}
+				if (val.bTag == 0x81)
+				{
+					m_Observer.SRQDetected(val);
+				}
+				else
+				{
+					m_Observer.SRQReadStatusByteResponsed(val);
+				}
+			}
+		}
 	}
 }

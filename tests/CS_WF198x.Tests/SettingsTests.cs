@@ -1,0 +1,90 @@
+using DataCommon;
+using Xunit;
+
+namespace CS_WF198x.Tests
+{
+    /// <summary>
+    /// The settings each data manager keeps in its files come back as they were saved.
+    /// </summary>
+    [Collection("ui")]
+    public class SettingsTests
+    {
+        [Fact]
+        public void CommonSettingsSavedAtExitAreReadAtInitialize()
+        {
+            using (var env = new TestEnv())
+            {
+                var cmn = new DataCommonMgr();
+                cmn.Initialize(env.Frame);
+                cmn.SetCommInfo(EnumModel.WF1984, "", "", EnumRemoteCtrlIF.LAN, "127.0.0.1", "A12");
+                cmn.Exit();
+
+                var again = new DataCommonMgr();
+                again.Initialize(env.Frame);
+                Assert.Equal(EnumModel.WF1984, again.Model);
+                Assert.Equal(EnumRemoteCtrlIF.LAN, again.RemoteCtrlIF);
+                Assert.Equal("127.0.0.1", again.IPAddress);
+                Assert.Equal("A12", again.SerialNo);
+                again.Exit();
+            }
+        }
+
+        [Fact]
+        public void RemoteSettingsFileLoadsBack()
+        {
+            using (var env = new TestEnv())
+            {
+                var cmn = new DataCommonMgr();
+                cmn.Initialize(env.Frame);
+                var rmt = new DataRemote.DataRemoteMgr();
+                rmt.Initialize(env.Frame, ref cmn);
+                Assert.True(rmt.SetSettingCommon(DataRemote.EnumCommonDataID.freq, "2500", 0, false));
+                Assert.True(rmt.SetSettingCommon(DataRemote.EnumCommonDataID.ofs, "1.5", 0, false));
+                string freq, ofs, err = "";
+                rmt.GetSettingCommon(DataRemote.EnumCommonDataID.freq, out freq);
+                rmt.GetSettingCommon(DataRemote.EnumCommonDataID.ofs, out ofs);
+                string path = env.File("remote.xml");
+                Assert.True(rmt.SaveFileSetting(path));
+
+                rmt.ClearSettingData();
+                string cleared, freq2, ofs2;
+                rmt.GetSettingCommon(DataRemote.EnumCommonDataID.freq, out cleared);
+                Assert.NotEqual(freq, cleared);
+                Assert.True(rmt.LoadFileSetting(path, ref err), err);
+                rmt.GetSettingCommon(DataRemote.EnumCommonDataID.freq, out freq2);
+                rmt.GetSettingCommon(DataRemote.EnumCommonDataID.ofs, out ofs2);
+                Assert.Equal(freq, freq2);
+                Assert.Equal(ofs, ofs2);
+                cmn.Exit();
+            }
+        }
+
+        [Fact]
+        public void SequenceFileWithTwoStepsLoadsBack()
+        {
+            using (var env = new TestEnv())
+            {
+                var cmn = new DataCommonMgr();
+                cmn.Initialize(env.Frame);
+                var seq = new DataSequence.DataSequenceMgr();
+                seq.Initialize(env.Frame, ref cmn);
+                Assert.True(seq.AddStepData());
+                Assert.True(seq.AddStepData());
+                Assert.True(seq.SetStepCommonData(1, DataSequence.EnumCmnDataID.time, "0.25"));
+                string path = env.File("seq.xml");
+                Assert.True(seq.SaveFileSetting(path));
+
+                var other = new DataSequence.DataSequenceMgr();
+                other.Initialize(env.Frame, ref cmn);
+                string err = "", time;
+                Assert.True(other.LoadFileSetting(path, ref err), err);
+                Assert.Equal(2, other.StepDataCount);
+                other.GetStepCommonData(1, DataSequence.EnumCmnDataID.time, out time);
+                string saved;
+                seq.GetStepCommonData(1, DataSequence.EnumCmnDataID.time, out saved);
+                Assert.Equal(saved, time);
+                cmn.Exit();
+            }
+        }
+    }
+}
