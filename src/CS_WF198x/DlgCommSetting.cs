@@ -113,7 +113,7 @@ namespace CS_WF198x
             this.m_SelModel = m_CmnData.Model;
             // Selecting a model raises SelectedValueChanged, which updates m_SelModel and rebuilds
             // the interface list.
-            Cmb_Model.SelectedValue = m_SelModel;
+            Cmb_Model.SelectedValue = m_SelModel.ToString();
             // 接続種類(EnumRemoteCtrlIF)
             this.m_SelRmtIF = m_CmnData.RemoteCtrlIF;
             Cmb_ComType.SelectedValue = m_SelRmtIF;
@@ -221,6 +221,9 @@ namespace CS_WF198x
             this.m_IPAddress = Text_IPAddress.Text;
             this.m_SerialNo = Cmb_Device.Text;
             this.bApply = true;
+            // Mono tries the close of the button's DialogResult before this handler (and
+            // FormClosing refuses it), so it is started again now that bApply is set.
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -232,6 +235,7 @@ namespace CS_WF198x
             Text_IPAddress.Text = this.m_IPAddress;
             this.bApply = false;
             this.bClose = true;
+            this.DialogResult = DialogResult.Cancel;
         }
 
         private void Cmb_Model_SelectedValueChanged(object sender, EventArgs e)

@@ -68,6 +68,9 @@ namespace CS_WF198x
             m_UCtrlStatus.SetDataInstance(ref m_CmnData);
 
             InitializeLayout();
+            // 機種に合わせてCH2タブを外す
+            m_FormRemote.UpdateTabPage(EnumDataCmnNoticeID.InitState);
+            m_FormSequence.SeqTabChange();
             ShowView(EnumControlType.Remote);
         }
 

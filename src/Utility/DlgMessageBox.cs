@@ -183,12 +183,12 @@ namespace Utility
         }
 
         /// <summary>
-        /// Alt+F4 arrives as UserClosing and is always refused. Any other close is refused until a
-        /// button click sets m_bCloseOK.
+        /// Any close, Alt+F4 included, is refused until a button click sets m_bCloseOK. (Mono
+        /// reports the close that a button's DialogResult starts as UserClosing too.)
         /// </summary>
         private void DlgMessageBox_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing || !m_bCloseOK)
+            if (!m_bCloseOK)
             {
                 e.Cancel = true;
             }
@@ -204,12 +204,14 @@ namespace Utility
         }
 
         /// <summary>
-        /// Shared by all three buttons. It runs before the modal loop acts on the button's
-        /// DialogResult, so the close is allowed.
+        /// Shared by all three buttons. On .NET it runs before the modal loop acts on the
+        /// button's DialogResult, so the close is allowed; Mono tries the close before this
+        /// handler (and refuses it), so the result is set again once the close is allowed.
         /// </summary>
         private void Btn_Click(object sender, EventArgs e)
         {
             m_bCloseOK = true;
+            DialogResult = ((Button)sender).DialogResult;
         }
     }
 }
