@@ -471,6 +471,12 @@ namespace SplineControl
             {
                 return;
             }
+            // A click on a point without dragging changes nothing and draws nothing (a point
+            // loaded from a memory file keeps its unrounded address).
+            if (m_dSplineX[nIndex] == m_dSelOrgX && m_dSplineY[nIndex] == m_dSelOrgY)
+            {
+                return;
+            }
             double dAddr = RoundAddr(m_dSplineX[nIndex]);
             double dData = RoundData(m_dSplineY[nIndex]);
             if (FindSameX(dAddr, nIndex) >= 0)
@@ -484,11 +490,6 @@ namespace SplineControl
             }
             m_dSplineX[nIndex] = dAddr;
             m_dSplineY[nIndex] = dData;
-            // A click on a point without dragging changes nothing and draws nothing.
-            if (dAddr == m_dSelOrgX && dData == m_dSelOrgY)
-            {
-                return;
-            }
             SortPoints();
             m_nSplineIndex = FindSameX(dAddr, -1);
             DrawSplineWave();
