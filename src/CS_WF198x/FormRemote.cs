@@ -759,7 +759,7 @@ public class FormRemote : UserControl
                 }
                 else
                 {
-                    tstr = "";
+                    comcomnum = 0;
                 }
                 c_CmncmbBoxInfo[i].comb.SelectedIndex		= comcomnum;
             }

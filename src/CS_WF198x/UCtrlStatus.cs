@@ -39,8 +39,8 @@ namespace CS_WF198x
 
             //ステータスラベル配列の初期化
             m_LabelTable = new LabelInfo[] {
-                new LabelInfo( Lbl_Status01, DataCommon.EnumStatusType.Overload, 0 , CS_WF198x.Properties.Resources.StatusTooltip_OutpOff, CS_WF198x.Properties.Resources.StatusAlert_ON, CS_WF198x.Properties.Resources.StatusAlert_OFF ),
-                new LabelInfo( Lbl_Status02, DataCommon.EnumStatusType.Overheat, 0 , CS_WF198x.Properties.Resources.StatusTooltip_Overload, CS_WF198x.Properties.Resources.StatusWarn_ON, CS_WF198x.Properties.Resources.StatusWarn_OFF)
+                new LabelInfo( Lbl_Status01, DataCommon.EnumStatusType.Overload, 0 , CS_WF198x.Properties.Resources.StatusTooltip_Overload, CS_WF198x.Properties.Resources.StatusAlert_ON, CS_WF198x.Properties.Resources.StatusAlert_OFF ),
+                new LabelInfo( Lbl_Status02, DataCommon.EnumStatusType.Overheat, 0 , CS_WF198x.Properties.Resources.StatusTooltip_OutpOff, CS_WF198x.Properties.Resources.StatusWarn_ON, CS_WF198x.Properties.Resources.StatusWarn_OFF)
             } ;
 
             }

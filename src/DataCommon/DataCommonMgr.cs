@@ -974,7 +974,8 @@ namespace DataCommon
 						{
 							m_dwWarnStatus = 0;
 							m_dwOpeStatus = 0;
-							m_dwOpeStatus = 0;
+							m_dwOvldStatus = 0;
+							m_dwOverHeat = 0;
 							m_enumRunState = EnumRunStatus.Edit;
 							m_bOutpState = false;
 							m_bOutpStateCH2 = false;

@@ -400,10 +400,10 @@ namespace DataRemote
                         // Text fields were already copied to strCmd in the first switch.
                         break;
                     default:
-                        // volt and duty limits and duty use the 1e3 scaling. An id not handled
-                        // above reaches this branch with val = −1.
+                        // volt and duty limits and duty are scaled by the table's digits (volt
+                        // 1e3, duty 1e4). An id not handled above reaches this branch with val = −1.
                         nDigits = m_Table.cmn_rng[(int)id].digits;
-                        dEng = (val / (double)Math.Pow(10, 3));
+                        dEng = (val / (double)Math.Pow(10, nDigits));
 						get = EngNum2(dEng, id, nDigits); strCmd = get;
                         break;
                 }
@@ -520,7 +520,7 @@ namespace DataRemote
                         break;
                     default:
                         nDigits = m_Table.cmn_rng[(int)id].digits;
-                        dEng = (val / (double)Math.Pow(10, 3));
+                        dEng = (val / (double)Math.Pow(10, nDigits));
 						get = EngNum2(dEng, id, nDigits); strCmd = get;
                         break;
                 }

@@ -134,6 +134,7 @@ namespace RCComm
                     break;
                 }
 
+                bool bReqTaken = false;
                 try
                 {
                     bool bCheckAlow = false;
@@ -165,6 +166,7 @@ namespace RCComm
                     // monitoring is handled in the same pass.
                     if (m_evCmdReq.WaitOne(10))
                     {
+                        bReqTaken = true;
                         if (!bCheckAlow)
                         {
                             // Makes sure a connection exists, and matches the selected instrument,
@@ -196,9 +198,11 @@ namespace RCComm
                 }
                 finally
                 {
-                    // Clears a request whether it succeeded or failed. A failed command is not
-                    // retried, and CommandRequest accepts new requests once the event is reset.
-                    if (m_evCmdReq.WaitOne(10))
+                    // Clears the request taken in this pass whether it succeeded or failed. A
+                    // failed command is not retried, and CommandRequest accepts new requests once
+                    // the event is reset. A request that arrived after the check waits for the
+                    // next pass.
+                    if (bReqTaken)
                     {
                         m_CmdReq = EnumCmdReqType.Unknown;
                         m_evCmdReq.Reset();

@@ -55,6 +55,11 @@ namespace CS_WF198x.Tests
                 rmt.GetSettingCommon(DataRemote.EnumCommonDataID.ofs, out ofs2);
                 Assert.Equal(freq, freq2);
                 Assert.Equal(ofs, ofs2);
+
+                string junk = env.File("junk.xml"), reason = "";
+                System.IO.File.WriteAllText(junk, "not a settings file");
+                Assert.False(rmt.LoadFileSetting(junk, ref reason));
+                Assert.NotEmpty(reason);
                 cmn.Exit();
             }
         }
