@@ -281,7 +281,7 @@ namespace CreateWaveControl
                 if (m_WaveData[page].bEnable)
                 {
                     // 任意波形作成用メモリを作成
-                    UCtrl_SubWave.MakeWave(m_WaveData[page], false, m_WaveData[m_nPage].waveform);
+                    UCtrl_SubWave.MakeWave(m_WaveData[page], false, m_WaveData[page].waveform);
 
                     // ページを任意波形編集に反映
                     m_MainWaveCtrl.AcceptWaveData(UCtrl_SubWave.MemHndl,
@@ -398,8 +398,8 @@ namespace CreateWaveControl
                             break;
                         }
                     }
-                    m_MainWaveCtrl.MarkPosB = m_WaveData[m_nPage].EndX;
                     m_MainWaveCtrl.MarkPosA = m_WaveData[m_nPage].StartX;
+                    m_MainWaveCtrl.MarkPosB = m_WaveData[m_nPage].EndX;
                     break;
                 case 1:	// Page Before
                     // Already on the first page; nothing to redraw.
@@ -408,8 +408,8 @@ namespace CreateWaveControl
                         return;
                     }
                     m_nPage--;
-                    m_MainWaveCtrl.MarkPosB = m_WaveData[m_nPage].EndX;
                     m_MainWaveCtrl.MarkPosA = m_WaveData[m_nPage].StartX;
+                    m_MainWaveCtrl.MarkPosB = m_WaveData[m_nPage].EndX;
                     break;
                 case 2:	// Page Next
                     // Already on page PageMax; nothing to redraw.
@@ -2119,6 +2119,8 @@ namespace CreateWaveControl
 
                 m_WaveData[m_nPage].bEnable = true;
             }
+            // The page shown first counts as visited, so coming back to it keeps its own type.
+            m_WaveData[m_nPage].bVisit = true;
 
             //パラメータの表示
             DispWaveParam();
