@@ -75,7 +75,8 @@ namespace ArbMain
             // SetFileName cuts the title at the first '<', so this format must stay.
             this.Text = string.Format("{0} <{1}>", this.Text, m_strFileName);
             // This points the shared receive handler at this window. Each window opened from File
-            // > New assigns it again.
+            // > New assigns it again, a read from memory takes it back, and a closing window gives
+            // it up.
             m_CmnData.m_RecieveWaveformHdr = new RecieveWaveformHdr(RecieveWaveform);
         }
 
@@ -101,7 +102,11 @@ namespace ArbMain
             UCtrl_Create.FreeMemory();
             UCtrl_CalcCreate.FreeMemory();
             UCtrl_Calc.FreeMemory();
-
+            // A closing window gives the shared receive handler back.
+            if (m_CmnData.m_RecieveWaveformHdr != null && m_CmnData.m_RecieveWaveformHdr.Target == this)
+            {
+                m_CmnData.m_RecieveWaveformHdr = null;
+            }
         }
 
 
@@ -503,6 +508,8 @@ namespace ArbMain
                     return;
                 }
                 m_CmnData.ArbAddress = dlg.MemoryNo;
+                // The window that asks receives the wave.
+                m_CmnData.m_RecieveWaveformHdr = new RecieveWaveformHdr(RecieveWaveform);
                 m_Comm.CommandRequest(EnumCmdReqType.ArbGet);
             }
         }
@@ -1274,12 +1281,11 @@ namespace ArbMain
                 double fpoint;
                 uint i0, i1;
                 short d0, d1;
-                // This writes the preview block. When DataLength is at least 4096 it writes
-                // exactly 4096 linearly interpolated samples (8192 bytes), which is the block
-                // LoadArbMemoryData skips. With DataLength 16384, fpoint is 4 * step, so i0 equals
-                // i1 and each sample is copied. With DataLength 6000 at step 1, fpoint is 1.46,
-                // which blends samples 1 and 2.
-                for (i = 0; i < DataLength; i++)
+                // This writes the preview block: exactly 4096 linearly interpolated samples (8192
+                // bytes), which is the block LoadArbMemoryData skips. With DataLength 16384, fpoint
+                // is 4 * step, so i0 equals i1 and each sample is copied. With DataLength 6000 at
+                // step 1, fpoint is 1.46, which blends samples 1 and 2.
+                for (i = 0; i < 4096; i++)
                 {
                     fpoint = ((double)DataLength / 4096) * step;
                     i0 = (uint)Math.Floor(fpoint);
@@ -1527,11 +1533,10 @@ namespace ArbMain
                 // ファイルの書き込み
                 unsafe
                 {
-                    // Fixed keeps byData in place during the call. The int cast holds the address
-                    // only in a 32-bit process.
+                    // Fixed keeps byData in place during the call.
                     fixed (byte* pData = byData)
                     {
-                        if (DllFunc.Save0105File(strFileName, (int)pData, UCtrl_MainWave.MemHndl) != 0)
+                        if (DllFunc.Save0105File(strFileName, (IntPtr)pData, UCtrl_MainWave.MemHndl) != 0)
                         {
                             ErrorMsgManager.ShowErrMessageBox(ErrorCode.FileWriteFailer);
                             return false;
@@ -1588,7 +1593,7 @@ namespace ArbMain
             {
                 return false;
             }
-            UCtrl_MainWave.EditUndoClickProcess();                  // 変更前に作業用ファイルにバックアップを作る
+            UCtrl_MainWave.SetUndoData();                           // 変更前に作業用ファイルにバックアップを作る
 
             byte[] byData = new byte[352];
             try
@@ -1599,8 +1604,8 @@ namespace ArbMain
                     // Memory is cleared first, so a file with fewer samples leaves zeros beyond
                     // its end.
                     UCtrl_MainWave.ClearMemory(dClearData, 4194304);
-                    // The int address is valid only while the fixed block keeps byData pinned.
-                    if (DllFunc.Read0105File(strFileName, (int)pData, UCtrl_MainWave.MemHndl) != 0)
+                    // The address is valid only while the fixed block keeps byData pinned.
+                    if (DllFunc.Read0105File(strFileName, (IntPtr)pData, UCtrl_MainWave.MemHndl) != 0)
                     {
                         ErrorMsgManager.ShowErrMessageBox(ErrorCode.FileReadFailer);
                         return false;
@@ -1639,7 +1644,7 @@ namespace ArbMain
             {
                 return false;
             }
-            UCtrl_MainWave.EditUndoClickProcess();                  // 変更前に作業用ファイルにバックアップを作る
+            UCtrl_MainWave.SetUndoData();                           // 変更前に作業用ファイルにバックアップを作る
             try
             {
                 double dClearData = 0;

@@ -102,6 +102,7 @@ namespace ArbMain
 			{
 				return;
 			}
+			Utility.UserMessage.UserMessageBox(null, (string) ht[Code], Utility.EnumBtnType.BTN_OKONLY);
 		}
 	}
 }

@@ -373,12 +373,12 @@ namespace DataArbMain
             this.m_Buffer.Volt = this.m_Setting.Volt;
             this.m_Buffer.utx = this.m_Setting.utx;
             this.m_Buffer.uty = this.m_Setting.uty;
-            this.m_Setting.DataCont = m_Buffer.DataCont;
+            this.m_Buffer.DataCont = m_Setting.DataCont;
             string sWork = "";
-            double dMaxFreq = this.m_Buffer.MaxFreq;
+            double dMaxFreq = this.m_Setting.MaxFreq;
             Utility.Tool.DataToString(out sWork, dMaxFreq, 8);
             Utility.Tool.StringToDataDouble(sWork, out dMaxFreq, 8);
-            this.m_Setting.MaxFreq = dMaxFreq;
+            this.m_Buffer.MaxFreq = dMaxFreq;
             this.m_Buffer.userx.strName = this.m_Setting.userx.strName;
             this.m_Buffer.usery.strName = this.m_Setting.usery.strName;
             this.m_Buffer.userx.dMinVal = this.m_Setting.userx.dMinVal;

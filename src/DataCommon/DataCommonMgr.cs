@@ -705,8 +705,9 @@ namespace DataCommon
 			lock (this)
 			{ 
 				// This runs asynchronously on the UI thread, so the handler may run after the lock
-				// has been released.
-				m_frmParent.BeginInvoke(m_RecieveWaveformHdr,length,format);
+				// has been released. With no editor open there is no handler.
+				if (m_RecieveWaveformHdr != null)
+					m_frmParent.BeginInvoke(m_RecieveWaveformHdr,length,format);
 			}
 		}
 

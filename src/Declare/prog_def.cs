@@ -503,7 +503,7 @@ namespace Declare
 		/// <param name="SystemUtil">CSystemUtilクラスのポインタ</param>
 		/// <param name="MemHndl">メモリハンドル</param>
 		[DllImport("file32.dll")]
-		public static extern int Save0105File( string filename, int SystemUtil, int MemHndl);
+		public static extern int Save0105File( string filename, IntPtr SystemUtil, int MemHndl);
 
 		/// <summary>
 		/// 波形データファイル読込み
@@ -512,7 +512,7 @@ namespace Declare
 		/// <param name="SystemUtil">CSystemUtilクラスのポインタ</param>
 		/// <param name="MemHndl">メモリハンドル</param>
 		[DllImport("file32.dll")]
-		public static extern int Read0105File( string filename, int SystemUtil, int MemHndl);
+		public static extern int Read0105File( string filename, IntPtr SystemUtil, int MemHndl);
 
 		/// <summary>
 		/// メモリ範囲の波形をファイルセーブ

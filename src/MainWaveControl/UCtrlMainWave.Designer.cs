@@ -213,24 +213,28 @@ namespace MainWaveControl
             resources.ApplyResources(this.Txt_MarkB0, "Txt_MarkB0");
             this.Txt_MarkB0.Name = "Txt_MarkB0";
             this.Txt_MarkB0.Leave += new System.EventHandler(this.Txt_MarkB0_Leave);
+            this.Txt_MarkB0.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Txt_MarkB0_KeyPress);
             // 
             // Txt_MarkWidth
             // 
             resources.ApplyResources(this.Txt_MarkWidth, "Txt_MarkWidth");
             this.Txt_MarkWidth.Name = "Txt_MarkWidth";
             this.Txt_MarkWidth.Leave += new System.EventHandler(this.Txt_MarkWidth_Leave);
+            this.Txt_MarkWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Txt_MarkWidth_KeyPress);
             // 
             // Txt_MarkA0
             // 
             resources.ApplyResources(this.Txt_MarkA0, "Txt_MarkA0");
             this.Txt_MarkA0.Name = "Txt_MarkA0";
             this.Txt_MarkA0.Leave += new System.EventHandler(this.Txt_MarkA0_Leave);
+            this.Txt_MarkA0.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Txt_MarkA0_KeyPress);
             // 
             // Chk_Scope
             // 
             resources.ApplyResources(this.Chk_Scope, "Chk_Scope");
             this.Chk_Scope.Name = "Chk_Scope";
             this.Chk_Scope.UseVisualStyleBackColor = true;
+            this.Chk_Scope.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Chk_Scope_KeyPress);
             // 
             // Cmb_ZoomX
             // 
@@ -261,6 +265,7 @@ namespace MainWaveControl
             resources.GetString("Cmb_ZoomX.Items20")});
             this.Cmb_ZoomX.Name = "Cmb_ZoomX";
             this.Cmb_ZoomX.SelectedIndexChanged += new System.EventHandler(this.Cmb_ZoomX_SelectedIndexChanged);
+            this.Cmb_ZoomX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Cmb_ZoomX_KeyPress);
             // 
             // Cmb_ZoomY
             // 
@@ -280,6 +285,7 @@ namespace MainWaveControl
             resources.GetString("Cmb_ZoomY.Items9")});
             this.Cmb_ZoomY.Name = "Cmb_ZoomY";
             this.Cmb_ZoomY.SelectedIndexChanged += new System.EventHandler(this.Cmb_ZoomY_SelectedIndexChanged);
+            this.Cmb_ZoomY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Cmb_ZoomY_KeyPress);
             // 
             // Scrl_Horizontal
             // 

@@ -1903,8 +1903,7 @@ namespace MainWaveControl
         /// <param name="dLength">幅</param>
         public void ClearMemory(double StartX, double dLength)
         {
-            // This always clears buffer 0, whichever buffer is on show.
-            m_MemManager[0].ClearMemory(StartX, dLength);
+            m_MemManager[m_nDisp].ClearMemory(StartX, dLength);
         }
 
 

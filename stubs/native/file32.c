@@ -138,9 +138,9 @@ EXPORT int LoadWaveData(const char *fn, int h, int start, int size, int *nread)
 
 #define SYS_SIZE 352
 
-/* The settings block comes as a pointer squeezed into an int (prog_def.cs declares `int
- * SystemUtil`). In a 64-bit process that value cannot carry an address, so it is used only when it
- * is a full 64-bit pointer (the declaration changed to IntPtr), is readable, and holds what the
+/* The settings block comes as a pointer (prog_def.cs declares `IntPtr SystemUtil`; an int there
+ * cannot carry an address in a 64-bit process). It is used only when it is a full 64-bit
+ * pointer, is readable, and holds what the
  * caller puts there (save: memory width 4194304 at 90 and height 65534 at 94; read: zeros). */
 static int sys_ptr_ok(intptr_t p, int for_read)
 {
