@@ -586,7 +586,7 @@ namespace CS_WF198x
 
                 for (int cnt2 = 0; cnt2 < Table_AreaItems.Length; cnt2++)
                 {
-                    if ((m_pCmnData.Model == DataCommon.EnumModel.WF1984)
+                    if ((m_pCmnData.Model == DataCommon.EnumModel.WF1983)
                         && (cnt2 == Table_AreaItems.Length -1))
                     {
                         break;
@@ -1661,11 +1661,11 @@ namespace CS_WF198x
                 int yScale = Cmb_ViewSetting_YScale.SelectedIndex;
                 string unitName = "";
 
-                EventDisableFlag = true;
                 if(target_ID < 0)
                 {
                     return;
                 }
+                EventDisableFlag = true;
                 if (IsTarget == true)
                 {
                     Cmb_ViewSetting_Content.SelectedIndex = ((int)ViewAreaData[target_ID].Contents);

@@ -394,7 +394,8 @@ namespace CS_WF198x
             if (
                     e.ColumnIndex < 0 || s_GridTblArea.Length <= e.ColumnIndex ||     // 配列外（グループボックスの枠線なんだけど…）ならば無視
                     e.RowIndex < 0 ||                    // ヘッダー行ならば無視
-                    m_pSeqData == null                   // データがなければ無視
+                    m_pSeqData == null ||                // データがなければ無視
+                    !UpdateFlag                          // grid being refilled: Mono raises CellLeave from RowCount re-entrantly
                 )
             {
                 return;
@@ -516,7 +517,8 @@ namespace CS_WF198x
             if (
                     e.ColumnIndex < 0 || s_GridTblAreaCH2.Length <= e.ColumnIndex ||     // 配列外（グループボックスの枠線なんだけど…）ならば無視
                     e.RowIndex < 0 ||                    // ヘッダー行ならば無視
-                    m_pSeqData == null                   // データがなければ無視
+                    m_pSeqData == null ||                // データがなければ無視
+                    !UpdateFlag                          // grid being refilled: Mono raises CellLeave from RowCount re-entrantly
                 )
             {
                 return;

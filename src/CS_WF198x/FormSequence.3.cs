@@ -690,6 +690,9 @@ namespace CS_WF198x
 
         private void UpdateSequenceSetting()
         {
+            // The settings DigSeqCommon shows and Save writes follow the data (open, new, read).
+            this.SetSeqParamData();
+            this.m_SeqSetting.BufToMainData();
         }
 
         private void UpdateCommonGrid()

@@ -804,12 +804,14 @@ namespace CS_WF198x
         {
             // One Yes/No confirmation covers the reset of whichever grid has focus. Any other
             // answer leaves the data untouched and returns false.
+            // Mono gives the focus back to the grid only after the box has closed: note it first
+            bool bCmnFocused = Grid_StepCommon.Focused, bCh1Focused = Grid_StepArea.Focused, bCh2Focused = Grid_StepAreaCH2.Focused;
             if (Utility.UserMessage.UserMessageBox(Parent, FormSequence_Res.Msg_SettingInit, FormSequence_Res.MsgTitle_SettingInit, Utility.EnumBtnType.BTN_YESNO) != DialogResult.Yes)
             {
                 return false;
             }
 
-            if (Grid_StepCommon.Focused)
+            if (bCmnFocused)
             {
                 int nStart = -1, nEnd = -1;
                 List<EnumCmnDataID> ids = new List<EnumCmnDataID>();
@@ -873,7 +875,7 @@ namespace CS_WF198x
                 m_bModified = true;
             }
 
-            if (Grid_StepArea.Focused)
+            if (bCh1Focused)
             {
                 int nStart = -1, nEnd = -1;
                 List<EnumAreaDataID> ids = new List<EnumAreaDataID>();
@@ -924,7 +926,7 @@ namespace CS_WF198x
                 UpdateIcon(EnumChannelType.Ch1);
                 m_bModified = true;
             }
-            if (Grid_StepAreaCH2.Focused)
+            if (bCh2Focused)
             {
                 int nStart = -1, nEnd = -1;
                 List<EnumAreaDataID> ids = new List<EnumAreaDataID>();

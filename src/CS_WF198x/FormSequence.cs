@@ -363,6 +363,9 @@ namespace CS_WF198x
             UpdateEnableChangeCH1();
 
             // CH2
+            // Its tab is not shown yet: without a handle the grid gets no current cell, which the
+            // step grid's handlers require on WF1984 (the Setting radios stayed dead until CH2 was shown).
+            IntPtr hGridCH2 = Grid_StepAreaCH2.Handle;
             Grid_StepAreaCH2.RowCount = m_pSeqData.StepDataCount;
             // ヘッダー
             for (int pL = 0; pL < s_GridTblAreaCH2.Length; pL++)

@@ -200,7 +200,7 @@ namespace DataSequence
             // accepted.
             if ((model != "WF1983") && (model != "WF1984"))
             {
-                err_reason = CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.FileLoadErr_Model;//他機種で生成したシーケンスファイルです。
+                err_reason = string.Format(CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.FileLoadErr_Model, model);//他機種で生成したシーケンスファイルです。
                 return false;
             }
 
@@ -290,7 +290,7 @@ namespace DataSequence
                 {
                     // time
                     tmp.datalist.Add(new tagStepData());
-                    tmp.datalist[i].cmn.time = (int)(Tool.ReadMemoryDbl(ref reader, ref sum) * 10000);
+                    tmp.datalist[i].cmn.time = (int)(Tool.ReadMemoryDbl(ref reader, ref sum) * 100000);
                     //Auto_Hold
                     tmp.datalist[i].cmn.AutoHold = (DataCommon.EnumSeqOffOn)(byte)Tool.ReadMemoryInt32(ref reader, ref sum);
                     // jump_step_enable
@@ -4934,7 +4934,7 @@ namespace DataSequence
                 case EnumModel.WF1984:
                     ch = 2;
                     s += "MODEL=\"WF1984\"\r\n";
-                    s += "NCHAN=1\r\n";
+                    s += "NCHAN=2\r\n";
                     break;
                 default:
                     ch = 4;
@@ -4951,7 +4951,7 @@ namespace DataSequence
                 case EnumSeqParamSyncOut.Sync: s += ", SYNC"; break;
                 default: s += ", SSYN"; break;
             }
-            s += string.Format(", {0}", Convert.ToInt32(m_Setting.seq.extctrl));
+            s += (m_Setting.seq.extctrl == EnumSeqParamExtCtrl.Enable) ? ", ON" : ", OFF";
             switch (m_Setting.seq.multi)
             {
                 case EnumSeqParamMulti.Start: s += ", STAR"; break;
@@ -5120,7 +5120,7 @@ namespace DataSequence
                         case DataCommon.EnumSepAmpltRangeMode.Inv1: s += ", INV, PFS"; break;
                         default: s += ", INV, MFS"; break;
                     }
-                    s += string.Format(", {0}", data.duty_extend);
+                    s += string.Format(", {0}", data.duty_extend.ToString().ToUpper());
                     // Dividing by 1e8 converts 1e-8 Hz units back to Hz.
                     s += string.Format(", {0}", data.freq / 100000000.0);// 1e8
                     switch (data.freq_mode)
