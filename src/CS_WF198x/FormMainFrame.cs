@@ -144,8 +144,8 @@ namespace CS_WF198x
         {
             m_FormRemote.Visible = (type == EnumControlType.Remote);
             m_FormSequence.Visible = (type == EnumControlType.Sequence);
-            Btn_Remote.Checked = m_FormRemote.Visible;
-            Btn_Sequence.Checked = m_FormSequence.Visible;
+            Btn_Remote.Checked = (type == EnumControlType.Remote);
+            Btn_Sequence.Checked = (type == EnumControlType.Sequence);
             if (type == EnumControlType.Remote)
             {
                 m_FormRemote.SelectView();

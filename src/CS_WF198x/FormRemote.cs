@@ -750,7 +750,7 @@ public class FormRemote : UserControl
 
             for (int i = 0; i < c_CmncmbBoxInfo.Length; i++)
             {
-                if (c_CmncmbBoxInfo[i].comb.Enabled) // disabled --> "" にして何も表示しない
+                if (c_CmncmbBoxInfo[i].comb.Enabled) // disabled --> the first range (index 0) is shown
                 {
                     // The combo position doubles as the channel index, so slot 0 fills CH1 and
                     // slot 1 fills CH2. Setting SelectedIndex fires the range handler, which

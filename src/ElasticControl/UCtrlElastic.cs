@@ -457,15 +457,7 @@ namespace ElasticControl
         /// </summary>
         private string AddrText(double dAddr)
         {
-            try
-            {
-                return m_ArbSetting.AddrToUnit(dAddr, 11, true);
-            }
-            catch (ArgumentOutOfRangeException)
-            {
-                // LocalFmt cuts to 11 characters and throws on shorter text (Addr unit).
-                return m_ArbSetting.AddrToUnit(dAddr, 0, false);
-            }
+            return m_ArbSetting.AddrToUnit(dAddr, 11, true);
         }
 
         /// <summary>
@@ -473,14 +465,7 @@ namespace ElasticControl
         /// </summary>
         private string DataText(double dData, bool bAmpl)
         {
-            try
-            {
-                return m_ArbSetting.DataToUnit(dData, 8, true, bAmpl);
-            }
-            catch (ArgumentOutOfRangeException)
-            {
-                return m_ArbSetting.DataToUnit(dData, 0, false, bAmpl);
-            }
+            return m_ArbSetting.DataToUnit(dData, 8, true, bAmpl);
         }
         #endregion
     }

@@ -1714,7 +1714,7 @@ namespace MainWaveControl
             // becomes the undo copy. Each buffer keeps its own marker pair, so the markers flip
             // along with the data. A second undo flips back to the edited state.
             m_nDisp = 1 - m_nDisp;
-            // After a swap, an Enable state becomes Cancel and any other state becomes Default.
+            // After a swap, a Default state becomes Cancel and any other state becomes Default.
             // This tells the handler set in m_UndoFlagHdr which way the last swap went.
             if (m_UndoState == Undo.Default)
                 UndoFlag = Undo.Cancel;

@@ -503,8 +503,7 @@ namespace RCComm
             // Any non-zero reply counts as on.
             m_pCmnData.OutpState = (uiVal == 0) ? false : true;
 
-            // Output 2 is read only on WF1984. Other
-            // models use CH1 only.
+            // Output 2 is read only on WF1984. Other models use CH1 only.
             switch (m_Model)
             {
                 case EnumModel.WF1984:

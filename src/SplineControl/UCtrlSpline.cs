@@ -699,15 +699,7 @@ namespace SplineControl
         /// </summary>
         private string AddrText(double dAddr)
         {
-            try
-            {
-                return m_ArbSetting.AddrToUnit(dAddr, 11, true);
-            }
-            catch (ArgumentOutOfRangeException)
-            {
-                // LocalFmt cuts to 11 characters and throws on shorter text (Addr unit).
-                return m_ArbSetting.AddrToUnit(dAddr, 0, false);
-            }
+            return m_ArbSetting.AddrToUnit(dAddr, 11, true);
         }
 
         /// <summary>
@@ -715,14 +707,7 @@ namespace SplineControl
         /// </summary>
         private string DataText(double dData)
         {
-            try
-            {
-                return m_ArbSetting.DataToUnit(dData, 8, true);
-            }
-            catch (ArgumentOutOfRangeException)
-            {
-                return m_ArbSetting.DataToUnit(dData, 0, false);
-            }
+            return m_ArbSetting.DataToUnit(dData, 8, true);
         }
 
         /// <summary>

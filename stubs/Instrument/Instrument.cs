@@ -47,7 +47,6 @@ namespace InstrumentStandIn
         public string Serial { get; set; } = "1234567";  // field 3: the program takes it as the serial number (LAN)
         public string Version { get; set; } = "Ver1.00";
         public bool Echo { get; set; }                   // print each received command on the console
-        public int ConnectionCount { get; private set; }
         /// <summary>:STATus:QUEStionable:CH:CONDition? (overload bits 0,1,10,11,12; overheat bit 4).</summary>
         public int QuestionableCondition { get; set; }
         /// <summary>:STATus:OPERation:CH1:CONDition? (1 Edit, 2 Ready, 4 Run, 8 Hold).</summary>
@@ -91,7 +90,6 @@ namespace InstrumentStandIn
                 try { c = listener.AcceptTcpClient(); }
                 catch (Exception) { break; }
                 lock (clients) clients.Add(c);
-                ConnectionCount++;
                 new Thread(() => Serve(c)) { IsBackground = true, Name = "Instrument client" }.Start();
             }
         }
@@ -449,8 +447,6 @@ namespace InstrumentStandIn
 
         /// <summary>The commands received so far, in order (a block shown as #&lt;n bytes&gt;).</summary>
         public string[] Received { get { lock (sync) return received.ToArray(); } }
-
-        public void ClearReceived() { lock (sync) received.Clear(); }
 
         /// <summary>Waits until a received command starts with the text (case ignored).</summary>
         public bool WaitForCommand(string prefix, int timeoutMs)

@@ -16,14 +16,11 @@
  *    labels are ignored, values are found by position (see the functions).
  * Return values: 0 success, -1 failure (ReadOneWaveList: 1 record, 0 end, -1 bad record).
  */
-#include <errno.h>
 #include <math.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <strings.h>
-#include <unistd.h>
 #include "wavemem.h"
 
 /* ------------------------------------------------------------------ kernel32 file handles */
@@ -32,24 +29,14 @@
 #define MAX_FILES 64
 static FILE *files[MAX_FILES];
 
-enum { GENERIC_WRITE = 0x40000000u, CREATE_NEW = 1, CREATE_ALWAYS, OPEN_EXISTING, OPEN_ALWAYS, TRUNCATE_EXISTING };
-
-/* returns a small handle (not a pointer), or INVALID_HANDLE_VALUE (-1) */
+/* Serves what its one caller (UCtrlCreate, the page list) asks: reading an existing file
+ * (GENERIC_READ, OPEN_EXISTING). Returns a small handle (not a pointer), or
+ * INVALID_HANDLE_VALUE (-1). */
 EXPORT void *CreateFileA(const char *name, uint32_t acc, uint32_t share, int sec,
                          uint32_t disp, uint32_t attr, void *tmpl)
 {
-    (void)share; (void)sec; (void)attr; (void)tmpl;
-    if (!name) return (void *)(intptr_t)-1;
-    int exists = access(name, F_OK) == 0;
-    const char *mode;
-    if (disp == CREATE_NEW && exists) return (void *)(intptr_t)-1;
-    if ((disp == OPEN_EXISTING || disp == TRUNCATE_EXISTING) && !exists) return (void *)(intptr_t)-1;
-    if (!(acc & GENERIC_WRITE)) {                      /* read only: create an empty file if asked */
-        if (!exists) { FILE *c = fopen(name, "wb"); if (c) fclose(c); }
-        mode = "rb";
-    } else
-        mode = (disp == CREATE_ALWAYS || disp == TRUNCATE_EXISTING || !exists) ? "w+b" : "r+b";
-    FILE *f = fopen(name, mode);
+    (void)acc; (void)share; (void)sec; (void)disp; (void)attr; (void)tmpl;
+    FILE *f = name ? fopen(name, "rb") : NULL;
     if (!f) return (void *)(intptr_t)-1;
     for (int i = 0; i < MAX_FILES; i++)
         if (!files[i]) { files[i] = f; return (void *)(intptr_t)(FH_BASE + i); }
@@ -138,23 +125,8 @@ EXPORT int LoadWaveData(const char *fn, int h, int start, int size, int *nread)
 
 #define SYS_SIZE 352
 
-/* The settings block comes as a pointer (prog_def.cs declares `IntPtr SystemUtil`; an int there
- * cannot carry an address in a 64-bit process). It is used only when it is a full 64-bit
- * pointer, is readable, and holds what the
- * caller puts there (save: memory width 4194304 at 90 and height 65534 at 94; read: zeros). */
-static int sys_ptr_ok(intptr_t p, int for_read)
-{
-    int fd[2], ok;
-    if ((sizeof(void *) > 4 && (uintptr_t)p <= 0xFFFFFFFFu) || (p & 3) || pipe(fd)) return 0;
-    ok = write(fd[1], (const void *)p, SYS_SIZE) == SYS_SIZE;   /* EFAULT instead of a crash */
-    close(fd[0]); close(fd[1]);
-    if (!ok) return 0;
-    const unsigned char *b = (const unsigned char *)p;
-    if (for_read) { for (int i = 0; i < SYS_SIZE; i++) if (b[i]) return 0; return 1; }
-    static const unsigned char sig[8] = { 0x00, 0x00, 0x40, 0x00, 0xFE, 0xFF, 0x00, 0x00 };
-    return memcmp(b + 90, sig, 8) == 0;
-}
-
+/* The settings block comes as a pointer to the caller's pinned 352 bytes (prog_def.cs declares
+ * `IntPtr SystemUtil`; an int there cannot carry an address in a 64-bit process). */
 static void put32(unsigned char *b, uint32_t v) { b[0] = v; b[1] = v >> 8; b[2] = v >> 16; b[3] = v >> 24; }
 static uint32_t get32(const unsigned char *b) { return b[0] | b[1] << 8 | b[2] << 16 | (uint32_t)b[3] << 24; }
 
@@ -164,20 +136,10 @@ EXPORT int Save0105File(const char *fn, intptr_t sysutil, int h)
     int16_t *d = wm_s16(h, &len);
     unsigned char hdr[20 + SYS_SIZE] = "WAVEDB01";
     FILE *f;
-    if (!d || !fn) return -1;
-    if (sys_ptr_ok(sysutil, 0)) {
-        memcpy(hdr + 20, (const void *)sysutil, SYS_SIZE);
-        n = (int32_t)get32(hdr + 20 + 80);                 /* DataCont */
-    } else {
-        n = 0;
-        hdr[20 + 90 + 2] = 0x40; hdr[20 + 94] = 0xFE; hdr[20 + 95] = 0xFF;
-    }
-    if (n <= 0 || n > len) {                               /* no usable count: up to the last non-zero sample */
-        long last = len > 4194304 ? 4194304 : len;
-        while (last > 0 && d[last - 1] == 0) last--;
-        for (n = 16; n < last; n *= 2);
-        if (n > len) n = len;
-    }
+    if (!d || !fn || !sysutil) return -1;
+    memcpy(hdr + 20, (const void *)sysutil, SYS_SIZE);
+    n = (int32_t)get32(hdr + 20 + 80);                     /* DataCont */
+    if (n <= 0 || n > len) return -1;
     put32(hdr + 8, 1); put32(hdr + 12, (uint32_t)n); put32(hdr + 16, SYS_SIZE);
     if (!(f = fopen(fn, "wb"))) return -1;
     int ok = fwrite(hdr, sizeof hdr, 1, f) == 1;
@@ -203,7 +165,7 @@ EXPORT int Read0105File(const char *fn, intptr_t sysutil, int h)
         if (i < len) d[i] = (int16_t)(s[0] | s[1] << 8);
     }
     fclose(f);
-    if (sys_ptr_ok(sysutil, 1)) memcpy((void *)sysutil, hdr + 20, SYS_SIZE);
+    if (sysutil) memcpy((void *)sysutil, hdr + 20, SYS_SIZE);
     return 0;
 }
 
@@ -232,14 +194,8 @@ EXPORT int ReadWaveListHeader(void *fh, double *sx, double *ex, double *miny, do
     return found == 2 ? 0 : -1;
 }
 
-/* lines standing for "no expression": an empty line or a usual placeholder word */
-static int is_placeholder(const char *s)
-{
-    static const char *words[] = { "", "none", "<none>", "(none)", "-", "--", "null", "nothing",
-                                   "empty", "<empty>", "(empty)", "\xe3\x81\xaa\xe3\x81\x97" /* nashi */ };
-    for (size_t i = 0; i < sizeof words / sizeof words[0]; i++) if (!strcasecmp(s, words[i])) return 1;
-    return 0;
-}
+/* the line UCtrlCreate writes for an empty expression (UCtrlCreate_Res.CrtFileParam15) */
+static int is_placeholder(const char *s) { return !strcmp(s, "None"); }
 
 /* One page record, as UCtrlCreate writes it: a line "<page>\t\t<label>" (the first line found
  * that starts with an integer), then one line each starting with type, StartX, EndX and the 8

@@ -4,7 +4,7 @@
  * rescaling), control-point conversion and drawing of a wave and its grid.
  * Written only from the declarations in src/Declare/prog_def.cs and their callers.
  *
- * Conventions chosen here (see README notes in the report):
+ * Conventions chosen here:
  *  - handles are small ints 1..1023; 0 means "no buffer";
  *  - W_AllocMemory buffers hold int16 samples (-32767..32767), W_AllocMemory32
  *    buffers hold int32 values (control-point X addresses);

@@ -61,6 +61,7 @@ namespace CS_WF198x.Tests
                 var ope = Get<UCtrlOperation>(frm, "m_UCtrlOperation");
                 Assert.True(remote.Visible);
                 Assert.False(Get<FormSequence>(frm, "m_FormSequence").Visible);
+                Assert.True(Get<ToolStripButton>(frm, "Btn_Remote").Checked);
                 Assert.True(ope.Controls.Find("UCtrl_OpeRmt", true)[0].Visible);
                 Assert.True(Get<UCtrlStatus>(frm, "m_UCtrlStatus").Visible);
 

@@ -107,6 +107,8 @@ namespace CS_WF198x.Tests
             Request(EnumCmdReqType.RmtSync);
             Assert.True(inst.WaitForCommand(":SOURce:PHASe:INITiate", 1000));
             inst.Set(":SOURce1:FREQuency", "2000");
+            Request(EnumCmdReqType.RmtRefresh);
+            Assert.Equal(2000, Value(EnumCommonDataID.freq), 3);
             Request(EnumCmdReqType.RmtMemRst);
             Assert.True(inst.WaitForCommand("*RST", 1000));
             Assert.Equal(1000, Value(EnumCommonDataID.freq), 3);
