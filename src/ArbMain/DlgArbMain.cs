@@ -251,12 +251,7 @@ namespace ArbMain
         /// </summary>
         private void Menu01_07_Click(object sender, System.EventArgs e)
         {
-            // バックアップメモリ解放
-            UCtrl_MainWave.FreeMemory();
-            UCtrl_Create.FreeMemory();
-            UCtrl_CalcCreate.FreeMemory();
-            UCtrl_Calc.FreeMemory();
-            // 終了
+            // 終了（バックアップメモリはFormClosingで解放）
             Close();
         }
 
@@ -825,12 +820,12 @@ namespace ArbMain
                 }
                 // データ取得
                 int bufcount = 500;
-                int buf_num = bufcount / 500;
+                int buf_num = session.nDataCount / 500;
                 if (session.nDataCount % 500 != 0)
                 {
                     buf_num++;
                 }
-                short[] waveBuf = new short[65536];
+                short[] waveBuf = new short[4194304];
                 short[] waveData = new short[500];
 
                 double amp = 0;

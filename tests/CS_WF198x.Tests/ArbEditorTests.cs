@@ -348,6 +348,10 @@ namespace CS_WF198x.Tests
                 Answer<Utility.DlgMessageBox>(ClickOk);
                 second.Close();
                 Assert.True(second.IsDisposed);
+                // File > Close answered Cancel keeps the window and its wave memory.
+                Answer<Utility.DlgMessageBox>(b => Get<Button>(b, "Btn_02").PerformClick());
+                Menu(first, "Menu01_07");
+                Assert.True(first.Visible && Wave(first).MemHndl != 0);
 
                 Answer<DlgWaveMemOperation>(d => { Get<ComboBox>(d, "Cmb_ArbAddr").SelectedIndex = 2; Get<Button>(d, "Btn_OK").PerformClick(); });
                 Menu(first, "Menu03_07");
