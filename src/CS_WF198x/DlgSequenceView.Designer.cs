@@ -594,6 +594,10 @@ namespace CS_WF198x
                     ViewAreaData[cnt].ViewCmb.Items.Add(Table_AreaItems[cnt2]);
                 }
 
+                if ((int)ViewAreaData[cnt].Ch >= ViewAreaData[cnt].ViewCmb.Items.Count)
+                {
+                    ViewAreaData[cnt].Ch = (EnumCh)(ViewAreaData[cnt].ViewCmb.Items.Count - 1);
+                }
                 ViewAreaData[cnt].ViewCmb.SelectedIndex = (int)ViewAreaData[cnt].Ch;
             }
 

@@ -346,6 +346,14 @@ namespace CS_WF198x.Tests
                 target.SelectedIndex = 0;
                 Get<ComboBox>(dlg, "Cmb_ViewSetting_Content").SelectedIndex = 1;
                 Assert.Contains("Ampl", Get<Label>(dlg, "Lbl_ContentArea1").Text);
+
+                // Ch2 kept by a hidden view, shown again after the model became WF1983: Ch1.
+                Get<ComboBox>(dlg, "Cmb_Area1").SelectedIndex = 2;
+                dlg.Hide();
+                inst.Model = "WF1983";
+                Get<DataCommonMgr>(frm, "m_CmnData").SetCommInfo(EnumModel.WF1983, "", "", EnumRemoteCtrlIF.LAN, "127.0.0.1", "");
+                dlg.Show();
+                Assert.Equal("Ch1", Get<ComboBox>(dlg, "Cmb_Area1").SelectedItem);
                 frm.Close();
             }
         }
