@@ -315,14 +315,13 @@ namespace DataArbMain
                 switch (id)
                 {
                     case EnumUserUnitID.Min:
-                        // The "#.#" pattern has no required digits and keeps at most one decimal.
-                        // For example, 12.34 gives "12.3", 0.5 gives ".5" and 0 gives an empty
-                        // string. Text read back through the setter can therefore differ from the
-                        // stored double.
-                        return string.Format("{0:#.#}", dMinVal);
+                        // The "R" pattern gives text that parses back to the same double. For
+                        // example, 12.34 gives "12.34", 0.5 gives "0.5" and 0 gives "0", so
+                        // text read back through the setter matches the stored double.
+                        return string.Format("{0:R}", dMinVal);
 
                     case EnumUserUnitID.Max:
-                        return string.Format("{0:#.#}", dMaxVal);
+                        return string.Format("{0:R}", dMaxVal);
 
                     case EnumUserUnitID.Name:
                         return strName;
