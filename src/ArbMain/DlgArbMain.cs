@@ -808,7 +808,7 @@ namespace ArbMain
                 // プラグイン実行
                 int iIndex = 0;
                 int iWavenum = 0;
-                if (DllFunc.BeginPlugin(iSel, ref iIndex, ref session, ref iWavenum) != 0)
+                if (DllFunc.BeginPlugin(iSel, ref iIndex, session, ref iWavenum) != 0)
                 {
                     ErrorMsgManager.ShowErrMessageBox(ErrorCode.WrongFileFormat);
                     DllFunc.ClosePlugin();

@@ -8,6 +8,7 @@ namespace Declare
 	/// <summary>
 	/// セッション構造体(WF19xx用)
 	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
 	public class Session
 	{
 		/// <summary>
@@ -583,7 +584,7 @@ namespace Declare
 		/// <param name="dwFlags">フォルダタイプ</param>
 		/// <param name="pszPath">取得したパスを格納</param>
 		[DllImport("shfolder.dll")]
-		public static extern int SHGetFolderPath(int hWndOwner, int nFolder, int hToken, int dwFlags, string pszPath);
+		public static extern int SHGetFolderPath(int hWndOwner, int nFolder, int hToken, int dwFlags, StringBuilder pszPath);
 
 		//***********************************************************
 		// eval32.dll
@@ -731,7 +732,7 @@ namespace Declare
 		public static extern short BeginPlugin(
 				int nIndex,
 				ref int nFileHndl,
-				ref Session	Se,
+				[In, Out] Session	Se,
 				ref int	nRecordNum);
 			
 		/// <summary>
