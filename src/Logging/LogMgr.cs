@@ -222,7 +222,7 @@ namespace Logging
 				m_LogList.Add(
 					new LogData(logType, 
 							string.Format("{0}\t{1}", 
-											System.DateTime.Now.ToString("yy/MM/dd hh:mm:ss"), 
+											System.DateTime.Now.ToString("yy/MM/dd HH:mm:ss"), 
 											strMsg)
 					));
 
@@ -254,6 +254,7 @@ namespace Logging
 					// wait.
 					case 0:
 						// スレッド終了通知
+						WriteLogFileProc();
 						return;
 
 					default:
