@@ -48,10 +48,11 @@ namespace MELTETIX.Comm
 						Win32Wrapper.SetupDiGetDeviceInterfaceDetail(deviceinfo, ref id, IntPtr.Zero, 0, ref requiredSize, IntPtr.Zero);
 						detail = Marshal.AllocHGlobal(requiredSize);
 						// cbSize must be the size of the fixed detail header, not the whole
-						// buffer: 4 bytes plus one character, which is 6 for Unicode.
-						Marshal.WriteInt32(detail, 4 + Marshal.SystemDefaultCharSize);
+						// buffer: 4 bytes plus one character, which is 6 for Unicode, or 8 in a
+						// 64-bit process.
+						Marshal.WriteInt32(detail, IntPtr.Size == 8 ? 8 : 4 + Marshal.SystemDefaultCharSize);
 						Win32Wrapper.SetupDiGetDeviceInterfaceDetail(deviceinfo, ref id, detail, requiredSize, ref requiredSize, IntPtr.Zero);
-						string val = Marshal.PtrToStringAuto(new IntPtr(detail.ToInt32() + 4));// skip DWORD size
+						string val = Marshal.PtrToStringAuto(new IntPtr(detail.ToInt64() + 4));// skip DWORD size
 						// 正規品の通信モジュールリソースか判定
 						if (val.Contains(vid.Substring(2).ToLower()) && val.Contains(pid.Substring(2).ToLower()))
 						{
