@@ -287,17 +287,16 @@ namespace MainWaveControl
             }
             set
             {
-                // The B setter keeps A <= B <= m_DispArea.Width. The upper bound is the width of
-                // the current view rectangle, not the data length. When zoomed in, B can only be
-                // set up to that width.
+                // The B setter keeps A <= B <= the data length, whatever the current view. Before
+                // SetReference supplies the settings, only A bounds it.
                 if (value <= m_MarkPos[m_nDisp].addrA)
                 {
                     m_MarkPos[m_nDisp].addrB = m_MarkPos[m_nDisp].addrA;
                     return;
                 }
-                if (value > m_DispArea.Width)
+                if (m_ArbSetting != null && value > m_ArbSetting.GetMainData())
                 {
-                    m_MarkPos[m_nDisp].addrB = m_DispArea.Width;
+                    m_MarkPos[m_nDisp].addrB = m_ArbSetting.GetMainData();
                     return;
                 }
                 m_MarkPos[m_nDisp].addrB = (double)value;
@@ -1123,9 +1122,8 @@ namespace MainWaveControl
                         if (Chk_Scope.Checked)
                         {
                             this.MarkPosB = MarkPosA + width;
-                            // The clamp test here uses the view width, while the reset uses the
-                            // data length. The two are the same only when not zoomed.
-                            if (MarkPosB >= m_DispArea.Width)
+                            // The clamp test and the reset both use the data length.
+                            if (MarkPosB >= nMainData)
                             {
                                 MarkPosA = nMainData - width;
                                 MarkPosB = nMainData;
@@ -1224,13 +1222,15 @@ namespace MainWaveControl
                 if (posA + width > nMainData)
                 {
                     // 終了アドレスをオーバする場合は、終了アドレスと一致させる
-                    MarkPosA = nMainData - width;
+                    MarkPosA = 0;
                     MarkPosB = nMainData;
+                    MarkPosA = nMainData - width;
                 }
                 else
                 {
-                    MarkPosA = posA;
+                    MarkPosA = 0;
                     MarkPosB = posA + width;
+                    MarkPosA = posA;
                 }
 
                 // Width 計算
@@ -1292,8 +1292,9 @@ namespace MainWaveControl
                 }
                 else
                 {
-                    MarkPosA = posB - width;
+                    MarkPosA = 0;
                     MarkPosB = posB;
+                    MarkPosA = posB - width;
                 }
                 Txt_MarkA0.Text = m_ArbSetting.AddrToUnit(MarkPosA, 8, true);
             }
@@ -1496,10 +1497,11 @@ namespace MainWaveControl
             CompWaveX(Elastic.m_dStartX, Elastic.m_dEndX - Elastic.m_dStartX);
 
             // The markers are ordered from the rectangle ends, so a rectangle dragged right to
-            // left still gives A <= B. A is set before B, so the A setter still clamps against the
-            // old B.
-            MarkPosA = Elastic.m_dStartX <= Elastic.m_dEndX ? Elastic.m_dStartX : Elastic.m_dEndX;
+            // left still gives A <= B. A is first set to 0 so that neither setter clamps
+            // against the old pair.
+            MarkPosA = 0;
             MarkPosB = Elastic.m_dStartX > Elastic.m_dEndX ? Elastic.m_dStartX : Elastic.m_dEndX;
+            MarkPosA = Elastic.m_dStartX <= Elastic.m_dEndX ? Elastic.m_dStartX : Elastic.m_dEndX;
 
             if (Elastic.m_bFitElse == false)
             {
@@ -1739,8 +1741,7 @@ namespace MainWaveControl
         /// </summary>
         public void EditCopyClickProcess()
         {
-            // Copy also replaces the undo snapshot, even though the data does not change.
-            SetUndoData();
+            // Copy does not change the data, so the undo snapshot is kept.
             SetClipBoard();
         }
 
@@ -1829,11 +1830,9 @@ namespace MainWaveControl
                 m_MemManager[m_nDisp].CopyMemory(
                    m_MemManager[1 - m_nDisp].GetMemHndl(),
                    0, 0, nMainWidth);
-                // These go through the clamping setters, which compare against the current other
-                // marker. The restored pair can therefore end up different from the saved pair
-                // when the new A lies beyond the old B.
-                this.MarkPosA = m_MarkPos[1 - m_nDisp].addrA;
-                this.MarkPosB = m_MarkPos[1 - m_nDisp].addrB;
+                // The saved pair is copied back directly, so it is restored exactly.
+                m_MarkPos[m_nDisp].addrA = m_MarkPos[1 - m_nDisp].addrA;
+                m_MarkPos[m_nDisp].addrB = m_MarkPos[1 - m_nDisp].addrB;
 
             }
         }

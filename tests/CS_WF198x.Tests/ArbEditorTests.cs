@@ -234,11 +234,26 @@ namespace CS_WF198x.Tests
                 Assert.True(Get<ToolStripMenuItem>(dlg, "Menu02_02").Enabled);
                 Menu(dlg, "Menu02_02");          // redo
                 Assert.Equal(sine[512], w.GetWaveData(256));
+                Menu(dlg, "Menu02_04");          // copy keeps the undo of the delete
+                Menu(dlg, "Menu02_01");
+                Assert.Equal(sine, Samples(dlg, 1024));
 
                 Get<ComboBox>(w, "Cmb_ZoomX").SelectedIndex = 2;
                 Assert.Equal(256, w.DispArea.Width);
                 Get<HScrollBar>(w, "Scrl_Horizontal").Value = 512;
                 Assert.Equal(512, w.DispArea.X);
+                // Zoomed in on 512..768: B typed inside the view stays there; in scope mode an A
+                // typed past B moves the pair with its width.
+                var txtB = Get<TextBox>(w, "Txt_MarkB0");
+                txtB.Text = "0.5625";
+                Call(w, "Txt_MarkB0_Leave", txtB, EventArgs.Empty);
+                Assert.Equal(576, w.MarkPosB);
+                txtA.Text = "0.5";
+                Call(w, "Txt_MarkA0_Leave", txtA, EventArgs.Empty);
+                Get<CheckBox>(w, "Chk_Scope").Checked = true;
+                txtA.Text = "0.625";
+                Call(w, "Txt_MarkA0_Leave", txtA, EventArgs.Empty);
+                Assert.Equal(new[] { 640d, 704d }, new[] { w.MarkPosA, w.MarkPosB });
                 Get<ComboBox>(w, "Cmb_ZoomY").SelectedIndex = 1;
                 Assert.Equal(32767, w.DispArea.Height);
             });
