@@ -70,6 +70,7 @@ namespace Memory
 			}
 			catch
 			{
+				return( false );
 			}
 			return( true );
 		}
@@ -110,7 +111,7 @@ namespace Memory
 		/// <returns>True:正常 False:エラー</returns>
         public bool ReAlloc( int nSize )
         {
-			if( FreeMemory() == 0 )
+			if( m_MemHndl != 0 && FreeMemory() != 0 )
 			{
 				return( false );
 			}
