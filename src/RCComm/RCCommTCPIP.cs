@@ -401,8 +401,8 @@ namespace RCComm
 							&& devinfos[DEVNAME_PORT_IDX] == port
 							&& devinfos[DEVNAME_RESCLASS_IDX] == RCCommTCPIP.DEVNAME_RESCLASS)
 						{
-							// The entry added is the resource class field.
-							res_list.Add(devinfos[3]);
+							// The entry added is the full resource name.
+							res_list.Add(res);
 						}
 					}
 				}
