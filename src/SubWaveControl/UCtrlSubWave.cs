@@ -10,6 +10,7 @@ namespace SubWaveControl
     {
         private ArbSetting          m_ArbSetting = null;
         private DragData            m_DragData   = new DragData();
+        private DataCommon.EnumPWFWaveformID m_PwfWaveform = DataCommon.EnumPWFWaveformID.Unbalanced_Sine;
         public SetTextDelegateInfo  m_SetTextDelegate;
         /// <summary>
         /// Every waveform this control creates and draws is held in this buffer. MemHndl exposes it
@@ -256,6 +257,7 @@ namespace SubWaveControl
                         break;
 
                     case CreateMode.PWF:
+                        m_PwfWaveform = waveform;
                         string Val = "";
                         string strWave = "";
                         string strEvalPwf = "";
@@ -777,9 +779,9 @@ namespace SubWaveControl
                 }
                 m_DragData.X = e.X;
                 m_DragData.Y = e.Y;
-                // The waveform ID passed here has no effect, because drags never happen in
-                // expression mode, and the PWF mode uses the ID only in that branch.
-                MakeWave( WaveData, false, DataCommon.EnumPWFWaveformID.Unbalanced_Sine );
+                // The waveform ID passed here is the last one used in PWF mode, so a drag keeps
+                // the selected PWF shape.
+                MakeWave( WaveData, false, m_PwfWaveform );
                 if( m_SetTextDelegate != null )
                     m_SetTextDelegate.Invoke( WaveData, m_DragData.DragMode );
 
