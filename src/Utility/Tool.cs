@@ -224,12 +224,12 @@ namespace Utility
 		// ------------------------------------------------
 		public static void UlongToAscii(char[] ary, ulong data)
 		{
-			int i = 0;
+			int i = ary.Length - 1;
 
-			while (data > 0)
+			while (data > 0 && i >= 0)
 			{
 				ulong u = data % 10;
-				ary[i] = (char)('0' + u);
+				ary[i--] = (char)('0' + u);
 				data /= 10;
 			}
 		}
@@ -478,12 +478,14 @@ namespace Utility
 			}
 
 			double sum = 0.0;		// シグマX2の初期値
+			double sumX = 0.0;		// シグマXの初期値
 				
 			for(int i=0; i<value.Length; i++)		// シグマX2計算
 			{
 				if(result[i] == 1)
 				{
 					sum += value[i]*value[i];	// 値の二乗を足していく
+					sumX += value[i];	// 値を足していく
 					n += 1;	// 二乗の数をインクリメントしていく
 				}
 			}
@@ -491,7 +493,7 @@ namespace Utility
 			// Needs at least two counted values. Otherwise n is reset to 0 and false is returned.
 			if(n > 1)		// 0又は1だと求められない
 			{
-				double temp = (sum-sum/n)/(n-1);	// 分母を除いた分散を求める
+				double temp = (sum-sumX*sumX/n)/(n-1);	// 分母を除いた分散を求める
 	
 				standardDeviation = Math.Sqrt(temp);	// 分散を求めた後Root2をして平均値σを求める
 				return true;
@@ -651,13 +653,13 @@ namespace Utility
 
 			// Scales to one extra digit and adds 1 before truncating. Example: "1.234" with
 			// nDecimal 2 gives 1235, then 1.235, then 123.
-			int tmp = (int)Math.Pow( 10 , ( nDecimal + 1 ));
+			double tmp = Math.Pow( 10 , ( nDecimal + 1 ));
 			dData = (dData * tmp + 1);
 			dData = dData / tmp;
 
 			if( nDecimal != 0 )
 			{
-			    nData = (long)( dData * (int)Math.Pow( 10 , nDecimal ));
+			    nData = (long)( dData * (long)Math.Pow( 10 , nDecimal ));
 			}
 			else
 			{
@@ -879,7 +881,7 @@ namespace Utility
 			}
 
 
-			int tmp = (int)Math.Pow(10, nDecimal);
+			long tmp = (long)Math.Pow(10, nDecimal);
 			string temp;
 
 			if (nDecimal == 1)
