@@ -71,8 +71,9 @@ namespace CS_WF198x
             this.m_IPAddress = m_CmnData.IPAddress;
             this.m_SerialNo = m_CmnData.SerialNo;
             this.m_VID = m_CmnData.VenderID;
-            // m_PID is set only here, from the model in effect when the dialog opens. WF1984 gets
-            // its own value; every other model gets the WF1983 value.
+            // m_PID starts from the model in effect when the dialog opens and follows the model
+            // chosen in Cmb_Model. WF1984 gets its own value; every other model gets the WF1983
+            // value.
             switch(m_CmnData.Model)
             {
                 case DataCommon.EnumModel.WF1983:
@@ -248,6 +249,7 @@ namespace CS_WF198x
             // SelectedValue is the enum name stored as a string in the table; EnumConverter turns
             // that name back into EnumModel.
             this.m_SelModel = (DataCommon.EnumModel)tc.ConvertFrom(Cmb_Model.SelectedValue);
+            this.m_PID = (this.m_SelModel == DataCommon.EnumModel.WF1984) ? "0x0075" : "0x0074";
             BuildComTypeComboBox();
         }
 

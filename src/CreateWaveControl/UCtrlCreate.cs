@@ -1208,8 +1208,14 @@ namespace CreateWaveControl
                 return;
             }
 
-            // The box is one-based. int.Parse throws on anything that is not an integer.
-            m_nPage = int.Parse(Txt_Page.Text) - 1;
+            // The box is one-based. Text that is not an integer shows the current page again.
+            int nPage;
+            if (!int.TryParse(Txt_Page.Text, out nPage))
+            {
+                Txt_Page.Text = m_WaveData[m_nPage].nPage.ToString();
+                return;
+            }
+            m_nPage = nPage - 1;
 
             // Out-of-range entries are clamped. For example, "250" opens page 200 and "0" opens
             // page 1.
@@ -1268,6 +1274,7 @@ namespace CreateWaveControl
         {
             // The combo index is cast straight to CreateMode, so the combo items must stay in enum
             // order.
+            CreateMode OldWaveType = m_WaveData[m_nPage].WaveType;
             m_WaveData[m_nPage].WaveType = (CreateMode)Cmb_WaveType.SelectedIndex;
 
             // Exactly one parameter group is shown: expression, PWF, or the standard shape
@@ -1397,8 +1404,11 @@ namespace CreateWaveControl
 
                 case CreateMode.PWF:
                     // Choosing PWF resets the page to the default parametric waveform, discarding
-                    // earlier PWF values.
-                    ClearPWFDATA();
+                    // earlier PWF values; showing a page that is already PWF keeps them.
+                    if (OldWaveType != CreateMode.PWF)
+                    {
+                        ClearPWFDATA();
+                    }
                     break;
             }
 
@@ -1605,10 +1615,13 @@ namespace CreateWaveControl
                     if (hFile != IntPtr.Zero)
                     {
                         // Any exception inside the native read path closes the handle and reports
-                        // failure without a message.
+                        // the failure.
                         DllFunc.CloseHandle(hFile);
                         hFile = IntPtr.Zero;
                     }
+                    Utility.UserMessage.UserMessageBox(this,
+                                ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
+                                EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
                     return false;
                 }
 
@@ -1700,8 +1713,11 @@ namespace CreateWaveControl
                 }
                 catch
                 {
-                    // Read errors, including a malformed waveform index, end here silently with
-                    // false.
+                    // Read errors, including a malformed waveform index or a blank line, end here
+                    // with the read error.
+                    Utility.UserMessage.UserMessageBox(this,
+                                ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer),
+                                EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
                     return false;
                 }
             }
@@ -1916,6 +1932,9 @@ namespace CreateWaveControl
                 }//try文終了
                 catch
                 {
+                    Utility.UserMessage.UserMessageBox(this,
+                                ErrorMsgManager.GetErrorMsg(ErrorCode.FileWriteFailer),
+                                EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
                     return false;
                 }
 
@@ -2059,6 +2078,9 @@ namespace CreateWaveControl
                 }//try文終了
                 catch
                 {
+                    Utility.UserMessage.UserMessageBox(this,
+                                ErrorMsgManager.GetErrorMsg(ErrorCode.FileWriteFailer),
+                                EnumIconType.ICON_WARNING, EnumBtnType.BTN_OKONLY);
                     return false;
                 }
 
@@ -3006,12 +3028,12 @@ namespace CreateWaveControl
                 // 指定の文字数を超えていないか
                 if ((int)e.Graphics.MeasureString(CurrentLine, m_Print.Font).Width > e.MarginBounds.Width)
                 {
-                    // The line that first exceeds the width is closed before its last character is
-                    // added.
+                    // The line that first exceeds the width is closed before its last character,
+                    // which starts the continuation line.
                     CurrentLine = CurrentLine.Substring(0, CurrentLine.Length - 1) + '\n';
                     DataArray.Add(CurrentLine);
 
-                    CurrentLine = "\t\t\t";
+                    CurrentLine = "\t\t\t" + strData[i - 1];
                 }
             }
 

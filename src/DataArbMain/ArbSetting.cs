@@ -578,11 +578,9 @@ namespace DataArbMain
                 break;
             case EnumArbUnitTypeY.User:
                 RateData = (WAVE_MAX - WAVE_MIN) / (m_Setting.usery.dMaxVal - m_Setting.usery.dMinVal);
-                // Scales from zero rather than from the user minimum, so bAmpl false gives
-                // RateData * value + WAVE_MIN. That equals the one-argument overload only when the
-                // user minimum is 0.
+                // bAmpl false scales from the user minimum, as the one-argument overload does.
                 dData = RateData * rBuf ;
-                if ( ! bAmpl ) dData = dData + WAVE_MIN ;
+                if ( ! bAmpl ) dData = RateData * (rBuf - m_Setting.usery.dMinVal) + WAVE_MIN ;
                 break;
             }
 
@@ -763,9 +761,9 @@ namespace DataArbMain
             case EnumArbUnitTypeX.Time:
                 return UnitToAddr(strWidth);
             case EnumArbUnitTypeX.User:
-                // User mode span is taken as |min| + max. That equals max - min only while min is
-                // 0 or below. With -1..1 and 1048576 words, a width of 0.5 gives 262144.
-                double RateWidth = m_Setting.DataCont / (Math.Abs(m_Setting.userx.dMinVal) + m_Setting.userx.dMaxVal);
+                // User mode span is |max - min|, as in UnitToAddr. With -1..1 and 1048576 words, a
+                // width of 0.5 gives 262144.
+                double RateWidth = m_Setting.DataCont / Math.Abs(m_Setting.userx.dMinVal - m_Setting.userx.dMaxVal);
                 return (EngVal(strWidth) * RateWidth);
             }
 

@@ -452,6 +452,9 @@ namespace DataSequence
                     // テンポラリ作成
                     var tmp = new tagDataSetting();
 
+                    // 型番セット
+                    tmp.model = m_pCmnData.Model;
+
                     // ヘッダ読み込み
                     int version;
                     ushort file_sum = 0;
@@ -635,8 +638,8 @@ namespace DataSequence
                 // Data
                 for (int i = 0; i < 1024; i++)
                 {
-                    // Writing pads m_Setting.datalist to 1024 entries with default steps. This
-                    // changes the live sequence and not only the file. AddStepData takes the same
+                    // Writing pads m_Setting.datalist to 1024 entries with default steps;
+                    // SaveFileMemory removes them again when it ends. AddStepData takes the same
                     // lock again, which is allowed because Monitor locks are re-entrant.
                     if (m_Setting.datalist.Count <= i)
                     {
@@ -655,11 +658,11 @@ namespace DataSequence
 
                     // 振幅からオフセットの設定に変換
                     uint ch1_og, ch1_ac, ch1_dc;
-                    // The range codes are derived from the amplitude in volts (stored in units of
-                    // 1e-4 V) and from the raw offset value.
-                    SelectRange((double)area.amplt / 10000, area.offset, out ch1_og, out ch1_ac, out ch1_dc);
+                    // The range codes are derived from the amplitude and the offset in volts (both
+                    // stored in units of 1e-4 V).
+                    SelectRange((double)area.amplt / 10000, (double)area.offset / 10000, out ch1_og, out ch1_ac, out ch1_dc);
                     uint ch2_og, ch2_ac, ch2_dc;
-                    SelectRange((double)areaCh2.amplt / 10000, areaCh2.offset, out ch2_og, out ch2_ac, out ch2_dc);
+                    SelectRange((double)areaCh2.amplt / 10000, (double)areaCh2.offset / 10000, out ch2_og, out ch2_ac, out ch2_dc);
 
                     // time
                     Tool.WriteMemoryDbl(ref w, (double)cmn.time / 100000, ref data_sum);
@@ -823,6 +826,7 @@ namespace DataSequence
             lock (this)
             {
                 BinaryWriter w = null;
+                int nStepCount = m_Setting.datalist.Count;
                 try
                 {
                     // チェックサムを取るための変数
@@ -856,6 +860,8 @@ namespace DataSequence
                 }
                 finally
                 {
+                    // The padding steps leave the sequence again.
+                    m_Setting.datalist.RemoveRange(nStepCount, m_Setting.datalist.Count - nStepCount);
                     if (w != null)
                     {
                         // オープン解除
@@ -1581,39 +1587,68 @@ namespace DataSequence
                         }
                         else if (split_str[0] == "CM_START")
                         {
-                            int seqStart = int.Parse(split_str[1]);        // スタートステップ番号
+                            int seqStart;        // スタートステップ番号
+                            if (!int.TryParse(split_str[1], out seqStart))
+                            {
+                                err_reason = CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.FileLoadErr_Format;//ファイルの形式が違います。
+                                return false;
+                            }
                             tmp.seq.startstep = seqStart;
                         }
                         else if (split_str[0] == "CM_TRIG")
                         {
-                            int seqTriMode = int.Parse(split_str[1]);// トリガー信号モード
+                            int seqTriMode;// トリガー信号モード
+                            if (!int.TryParse(split_str[1], out seqTriMode))
+                            {
+                                err_reason = CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.FileLoadErr_Format;//ファイルの形式が違います。
+                                return false;
+                            }
                             tmp.seq.trigMode = (DataCommon.EnumSeqParamTrigMode)(byte)seqTriMode;
                         }
                         else if (split_str[0] == "CM_EXTCTRL")
                         {
-                            int seqExtCtrlMode = int.Parse(split_str[1]);// 外部制御信号モード
+                            int seqExtCtrlMode;// 外部制御信号モード
+                            if (!int.TryParse(split_str[1], out seqExtCtrlMode))
+                            {
+                                err_reason = CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.FileLoadErr_Format;//ファイルの形式が違います。
+                                return false;
+                            }
                             tmp.seq.extctrl = (DataCommon.EnumSeqParamExtCtrl)(byte)seqExtCtrlMode;
                         }
                         else if (split_str[0] == "CM_MLTIO")
                         {
-                            int seqMultiMode = int.Parse(split_str[1]);// シーケンス実行時の振幅設定モード
+                            int seqMultiMode;// シーケンス実行時の振幅設定モード
+                            if (!int.TryParse(split_str[1], out seqMultiMode))
+                            {
+                                err_reason = CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.FileLoadErr_Format;//ファイルの形式が違います。
+                                return false;
+                            }
                             tmp.seq.multi = (DataCommon.EnumSeqParamMulti)(byte)seqMultiMode;
                         }
                         else if (split_str[0] == "CM_SYNCOUT")
                         {
-                            int seqSyncOut = int.Parse(split_str[1]);// シーケンス同期出力信号モード
+                            int seqSyncOut;// シーケンス同期出力信号モード
+                            if (!int.TryParse(split_str[1], out seqSyncOut))
+                            {
+                                err_reason = CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.FileLoadErr_Format;//ファイルの形式が違います。
+                                return false;
+                            }
                             tmp.seq.syncout = (DataCommon.EnumSeqParamSyncOut)(byte)seqSyncOut;
                         }
                         else if (split_str[0] == "CM_NOISEBW")
                         {
+                            int seqNoiseBW;		// シーケンス実行時のノイズ帯域
+                            if (split_str.Length < 3 || !int.TryParse(split_str[2], out seqNoiseBW))
+                            {
+                                err_reason = CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.FileLoadErr_Format;//ファイルの形式が違います。
+                                return false;
+                            }
                             if (split_str[1] == "0")
                             {
-                                int seqNoiseBW = int.Parse(split_str[2]);		// シーケンス実行時のノイズ帯域
                                 tmp.seq.noiseBW_ch1 = (DataCommon.EnumSeqParamNoiseBW)(byte)seqNoiseBW;
                             }
                             else
                             {
-                                int seqNoiseBW = int.Parse(split_str[2]);		// シーケンス実行時のノイズ帯域
                                 tmp.seq.noiseBW_ch2 = (DataCommon.EnumSeqParamNoiseBW)(byte)seqNoiseBW;
                             }
                         }
@@ -1704,10 +1739,10 @@ namespace DataSequence
                 //挿入により影響を受ける「->行」の処理
                 for (int i = 0; i < m_Setting.datalist.Count; i++)
                 {
-                    // jump_step is 1-based: it points at index jump_step - 1. Every target at or
-                    // after the inserted index moves down by one, so it still points at the same
-                    // step.
-                    if (step <= m_Setting.datalist[i].cmn.jump_step - 1)
+                    // jump_step is the target's index, the step number the grid shows, the
+                    // instrument runs and the sequence view reads. Every target at or after the
+                    // inserted index moves down by one, so it still points at the same step.
+                    if (step <= m_Setting.datalist[i].cmn.jump_step)
                     {
                         m_Setting.datalist[i].cmn.jump_step++;
                     }
@@ -1743,7 +1778,7 @@ namespace DataSequence
                 {
                     // Any step that jumps to the step being deleted triggers a single confirmation
                     // prompt. Answering No cancels the delete before anything changes.
-                    if ((alert == false) && (m_Setting.datalist[i].cmn.jump_step_enable == true) && (step == (m_Setting.datalist[i].cmn.jump_step - 1)))
+                    if ((alert == false) && (m_Setting.datalist[i].cmn.jump_step_enable == true) && (step == m_Setting.datalist[i].cmn.jump_step))
                     {
                         if (UserMessage.UserMessageBox(m_frmParent, CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.Msg_DeleteJumptoSetting, CS_WF198x.src._12.UI_Sequence.FormSequence.FormSequence_Res.MsgTitle_DeleteJumptoSetting, EnumBtnType.BTN_YESNO) == DialogResult.No)
                         {
@@ -1758,12 +1793,12 @@ namespace DataSequence
                 {
                     // Jumps to the deleted step are cleared. Jumps to later steps move up by one.
                     // Jumps to earlier steps stay as they are.
-                    if (step == (m_Setting.datalist[i].cmn.jump_step - 1))
+                    if (step == m_Setting.datalist[i].cmn.jump_step)
                     {
                         m_Setting.datalist[i].cmn.jump_step = 0;
                         m_Setting.datalist[i].cmn.jump_step_enable = false;
                     }
-                    if (step < (m_Setting.datalist[i].cmn.jump_step - 1))
+                    if (step < m_Setting.datalist[i].cmn.jump_step)
                     {
                         m_Setting.datalist[i].cmn.jump_step--;
                         if (m_Setting.datalist[i].cmn.jump_step <= 0)
@@ -1800,13 +1835,12 @@ namespace DataSequence
                     if (m_Setting.datalist[i].cmn.jump_step_enable == true)
                     {
                         // A jump to the moved step follows it up one place. A jump to the step
-                        // above it follows that step down to the moved step's old position (the
-                        // 1-based value step).
-                        if (step == (m_Setting.datalist[i].cmn.jump_step - 1))
+                        // above it follows that step down to the moved step's old index, step.
+                        if (step == m_Setting.datalist[i].cmn.jump_step)
                         {
                             m_Setting.datalist[i].cmn.jump_step--;
                         }
-                        else if ((step - 1) == (m_Setting.datalist[i].cmn.jump_step - 1))
+                        else if ((step - 1) == m_Setting.datalist[i].cmn.jump_step)
                         {
                             m_Setting.datalist[i].cmn.jump_step = step;
                         }
@@ -1835,13 +1869,12 @@ namespace DataSequence
                     if (m_Setting.datalist[i].cmn.jump_step_enable == true)
                     {
                         // A jump to the moved step follows it down one place. A jump to the step
-                        // below it is set to the 1-based value step, which is the moved step's old
-                        // slot.
-                        if (step == (m_Setting.datalist[i].cmn.jump_step - 1))
+                        // below it is set to step, the moved step's old index.
+                        if (step == m_Setting.datalist[i].cmn.jump_step)
                         {
                             m_Setting.datalist[i].cmn.jump_step++;
                         }
-                        else if ((step + 1) == (m_Setting.datalist[i].cmn.jump_step - 1))
+                        else if ((step + 1) == m_Setting.datalist[i].cmn.jump_step)
                         {
                             m_Setting.datalist[i].cmn.jump_step = step;
                         }
@@ -2394,6 +2427,8 @@ namespace DataSequence
             lock (this)
             {
                 bool setstep_err = false;
+                // Only the chosen channel's fields are reset.
+                if (ch == EnumChannelType.Ch1)
                 for (int i = 0; i < (nEndStep - nStartStep + 1); i++)
                 {
                     for (int j = 0; j < ParamList.Count; j++)
@@ -2481,6 +2516,7 @@ namespace DataSequence
                         }
                     }
                 }
+                if (ch == EnumChannelType.ch2)
                 for (int i = 0; i < (nEndStep - nStartStep + 1); i++)
                 {
                     for (int j = 0; j < ParamList.Count; j++)
@@ -4086,59 +4122,59 @@ namespace DataSequence
                     // 各種ステップ項目チェック
                     GetStepCommonData(i, EnumCmnDataID.time, out w);
                     rng = m_Table.cmn_rng[0];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.Auto_Hold, out w);
                     rng = m_Table.cmn_rng[1];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.end_phase, out w);
                     rng = m_Table.cmn_rng[2];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.end_phase_enable, out w);
                     rng = m_Table.cmn_rng[3];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.event_branch, out w);
                     rng = m_Table.cmn_rng[4];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.event_branch_enable, out w);
                     rng = m_Table.cmn_rng[5];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.state_branch, out w);
                     rng = m_Table.cmn_rng[6];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.state_branch_enable, out w);
                     rng = m_Table.cmn_rng[7];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.jump_step, out w);
                     rng = m_Table.cmn_rng[8];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.jump_step_enable, out w);
                     rng = m_Table.cmn_rng[9];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.jump_num, out w);
                     rng = m_Table.cmn_rng[10];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.jump_num_enable, out w);
                     rng = m_Table.cmn_rng[11];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.step_mode, out w);
                     rng = m_Table.cmn_rng[12];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepCommonData(i, EnumCmnDataID.step_code, out w);
                     rng = m_Table.cmn_rng[13];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     // This compares against the step-code value read just before.
                     if (did > m_Setting.datalist.Count)
@@ -4149,123 +4185,123 @@ namespace DataSequence
                     // 各種波形チェック
                     GetStepAreaData(i, EnumAreaDataID.freq, out w);
                     rng = m_Table.area_rng[2];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.freq_mode, out w);
                     rng = m_Table.area_rng[3];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.wave, out w);
                     rng = m_Table.area_rng[0];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.arb, out w);
                     rng = m_Table.area_rng[1];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.amplt, out w);
                     rng = m_Table.area_rng[4];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.amplt_mode, out w);
                     rng = m_Table.area_rng[5];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.amplt_range, out w);
                     rng = m_Table.area_rng[6];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.offset, out w);
                     rng = m_Table.area_rng[7];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.offset_mode, out w);
                     rng = m_Table.area_rng[8];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.phase_start, out w);
                     rng = m_Table.area_rng[9];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.phase_start_mode, out w);
                     rng = m_Table.area_rng[10];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.symm, out w);
                     rng = m_Table.area_rng[11];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.duty, out w);
                     rng = m_Table.area_rng[12];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.duty_mode, out w);
                     rng = m_Table.area_rng[13];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaData(i, EnumAreaDataID.duty_extend, out w);
                     rng = m_Table.area_rng[14];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.freq, out w);
                     rng = m_Table.area_rng[2];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.freq_mode, out w);
                     rng = m_Table.area_rng[3];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.wave, out w);
                     rng = m_Table.area_rng[0];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.arb, out w);
                     rng = m_Table.area_rng[1];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.amplt, out w);
                     rng = m_Table.area_rng[4];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.amplt_mode, out w);
                     rng = m_Table.area_rng[5];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.amplt_range, out w);
                     rng = m_Table.area_rng[6];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.offset, out w);
                     rng = m_Table.area_rng[7];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.offset_mode, out w);
                     rng = m_Table.area_rng[8];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.phase_start, out w);
                     rng = m_Table.area_rng[9];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.phase_start_mode, out w);
                     rng = m_Table.area_rng[10];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.symm, out w);
                     rng = m_Table.area_rng[11];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.duty, out w);
                     rng = m_Table.area_rng[12];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.duty_mode, out w);
                     rng = m_Table.area_rng[13];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
 
                     GetStepAreaDataCH2(i, EnumAreaDataID.duty_extend, out w);
                     rng = m_Table.area_rng[14];
-                    ret = DataRangeChecker.Check(null, w, ref rng, out did);
+                    ret &= DataRangeChecker.Check(null, w, ref rng, out did);
                 }
 
                 // ステップ数確認

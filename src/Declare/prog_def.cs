@@ -674,7 +674,7 @@ namespace Declare
 		/// <param name="strName">APP名</param>
 		/// <param name="i">引数の文字列バッファ長(バーチャル)</param>
 		[DllImport("PluginSp.dll", EntryPoint = "GetSprtAppName")]
-		static extern short GetSprtAppNameDll( string strName,  ref short i);
+		static extern short GetSprtAppNameDll( StringBuilder strName,  ref short i);
 
 		/// <summary>
 		/// プラグイン名取得
@@ -958,7 +958,7 @@ namespace Declare
 		/// 対象プラグイン取得
 		/// </summary>
 		/// <param name="strName">プラグインのＡＰＰ名</param>
-		public static short GetSprtAppName( string strName )
+		public static short GetSprtAppName( StringBuilder strName )
 		{
 			short shResult;
 			short l = 0;
@@ -967,7 +967,7 @@ namespace Declare
 				shResult = GetSprtAppNameDll( strName, ref l );
 				if( shResult == 0 )
 				{
-					strName = strName.Substring( 0, l );
+					strName.Length = l;
 				}
 			}
 			catch(Exception e)

@@ -164,6 +164,20 @@ namespace Logging
 			// starts.
 			this.ExitMgr();
 
+			// A spool starts from its log file as an earlier run left it, so that run's lines
+			// stay when the file is written again.
+			foreach( LogSpoolData spool in m_Spools )
+			{
+				string strFile = string.Format("{0}\\{1}", System.Windows.Forms.Application.StartupPath + m_strLogDir, spool.filename);
+				if( spool.DataCount == 0 && File.Exists( strFile ) )
+				{
+					foreach( string strLine in File.ReadAllLines( strFile, Encoding.Default ) )
+					{
+						spool.Add( strLine );
+					}
+				}
+			}
+
 			try
 			{
 				if( m_ThreadLog == null )

@@ -284,6 +284,13 @@ namespace CS_WF198x.Tests
                 config.PerformClick();
                 Assert.Equal(1024, set.DataCont);
                 Assert.Equal(EnumArbUnitTypeX.Addr, set.UnitTypeX);
+
+                // User X from 1 to 2: half that span is half the data.
+                set.UnitTypeX = EnumArbUnitTypeX.User;
+                set.SetUserMaxX(2);
+                set.SetUserMinX(1);
+                set.BufToMainData();
+                Assert.Equal(512, set.UnitToWidth("0.5"));
             });
         }
 

@@ -155,7 +155,34 @@ namespace CS_WF198x.Tests
                     Assert.Single(boxes.Texts);
                 }
 
+                // A jump names the step number the grid shows (the last here, 2) and follows that
+                // step when steps move, are inserted or are deleted.
+                using (var boxes = new Boxes(DialogResult.OK))
+                {
+                    Assert.True(seq.SetStepCommonData(0, EnumCmnDataID.jump_step_enable, "1"));
+                    Assert.True(seq.SetStepCommonData(0, EnumCmnDataID.jump_step, "2"));
+                    Assert.False(seq.SetStepCommonData(0, EnumCmnDataID.jump_step, "3"));
+                    Assert.Single(boxes.Texts);
+                }
+                using (var boxes = new Boxes(DialogResult.Yes))
+                {
+                    cmn.CurrentCell = cmn[0, 1];
+                    Get<Button>(view, "Btn_PageDown").PerformClick();
+                    Assert.Equal("1", Cmn(seq, 0, EnumCmnDataID.jump_step));
+                    cmn.CurrentCell = cmn[0, 2];
+                    Get<Button>(view, "Btn_PageUp").PerformClick();
+                    Assert.Equal("2", Cmn(seq, 0, EnumCmnDataID.jump_step));
+                    cmn.CurrentCell = cmn[0, 2];
+                    Get<Button>(view, "Btn_LineInsert").PerformClick();
+                    Assert.Equal("3", Cmn(seq, 0, EnumCmnDataID.jump_step));
+                    cmn.CurrentCell = cmn[0, 2];
+                    Get<Button>(view, "Btn_LineDelete").PerformClick();
+                    Assert.Equal("2", Cmn(seq, 0, EnumCmnDataID.jump_step));
+                    Assert.Empty(boxes.Texts);
+                }
+
                 // Clear a range of CH1 cells: the confirmation box takes the focus from the grid.
+                Assert.True(seq.SetStepAreaData(0, EnumAreaDataID.freq, "4000", EnumChannelType.ch2));
                 ch1.Focus();
                 ch1.CurrentCell = ch1[2, 0];
                 ch1[2, 1].Selected = true;
@@ -164,6 +191,9 @@ namespace CS_WF198x.Tests
                     Call(view, "GridDataInit");
                 }
                 Assert.Equal(1000.0, double.Parse(Area(seq, 0, EnumAreaDataID.freq)));
+                string ch2freq;
+                seq.GetStepAreaDataCH2(0, EnumAreaDataID.freq, out ch2freq);
+                Assert.Equal(4000.0, double.Parse(ch2freq));
                 frm.Close();
             }
         }
@@ -217,6 +247,9 @@ namespace CS_WF198x.Tests
                 Assert.Equal(1, seq.StepDataCount);
                 Assert.Equal(2000.0, double.Parse(Area(seq, 0, EnumAreaDataID.freq)));
                 Assert.False(seq.LoadFileSetting(imp, ref err));
+                System.IO.File.AppendAllLines(imp, new[] { "CM_START=first" });
+                Assert.False(seq.ImportFileSetting(imp, ref err));
+                Assert.Equal(1, seq.StepDataCount);
                 frm.Close();
             }
         }
@@ -226,17 +259,31 @@ namespace CS_WF198x.Tests
         {
             using (var env = new TestEnv())
             {
+                Configure(env, EnumModel.WF1984, EnumRemoteCtrlIF.LAN);
                 var cmn = new DataCommonMgr();
                 cmn.Initialize(env.Frame);
                 var seq = new DataSequenceMgr();
                 seq.Initialize(env.Frame, ref cmn);
                 seq.AddStepData();
                 Assert.True(seq.SetStepCommonData(0, EnumCmnDataID.time, "2.5"));
+                Assert.True(seq.SetStepAreaData(0, EnumAreaDataID.amplt, "1", EnumChannelType.Ch1));
+                Assert.True(seq.SetStepAreaData(0, EnumAreaDataID.offset, "0.5", EnumChannelType.Ch1));
+                Assert.True(seq.SetStepAreaData(0, EnumAreaDataID.offset, "0.25", EnumChannelType.ch2));
                 string mem = env.File("a.wfseq"), xml = env.File("a.xml"), err = "";
                 Assert.True(seq.SaveFileMemory(mem));
+                Assert.Equal(1, seq.StepDataCount);
                 Assert.True(seq.SaveFileSetting(xml));
+
+                // Step 1's CH1 output range (1 V + 0.5 V: the 2 V range, 1) follows its offsets.
+                byte[] image = System.IO.File.ReadAllBytes(mem);
+                byte[] offsets = BitConverter.GetBytes(0.5).Concat(BitConverter.GetBytes(0.25))
+                    .Concat(BitConverter.GetBytes(8)).Concat(BitConverter.GetBytes(8)).ToArray();
+                int at = Enumerable.Range(0, image.Length - offsets.Length).First(i => new ArraySegment<byte>(image, i, offsets.Length).SequenceEqual(offsets));
+                Assert.Equal(1, BitConverter.ToInt32(image, at + offsets.Length + 8));
+
                 Assert.True(seq.LoadFileMemory(mem, ref err), err);
                 Assert.Equal(2.5, double.Parse(Cmn(seq, 0, EnumCmnDataID.time)));
+                Assert.Equal(EnumModel.WF1984, seq.Model);
 
                 Assert.False(seq.LoadFileMemory(xml, ref err));
                 Assert.DoesNotContain("{0}", err);

@@ -1,3 +1,6 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using DataCommon;
 using Xunit;
 
@@ -14,10 +17,38 @@ namespace CS_WF198x.Tests
         {
             using (var env = new TestEnv())
             {
+                // The log of an earlier run is kept when this run logs.
+                string log = Application.StartupPath + "\\Log\\" + "\\RemoteComm.log";
+                Directory.CreateDirectory(Application.StartupPath + "\\Log\\");
+                File.WriteAllText(log, "earlier run\r\n");
                 var cmn = new DataCommonMgr();
                 cmn.Initialize(env.Frame);
+
+                // The communication setting dialog: WF1983 changed to WF1984 and confirmed.
+                var answer = new Timer { Interval = 50 };
+                answer.Tick += delegate
+                {
+                    foreach (var box in Application.OpenForms.OfType<Utility.DlgMessageBox>().Where(f => f.Visible).ToArray())
+                        ((Button)box.Controls.Find("Btn_01", true)[0]).PerformClick();
+                };
+                answer.Start();
+                var dlg = new DlgCommSetting(ref cmn);
+                dlg.Shown += delegate
+                {
+                    ((ComboBox)dlg.Controls.Find("Cmb_Model", true)[0]).SelectedValue = "WF1984";
+                    ((Button)dlg.Controls.Find("Btn_OK", true)[0]).PerformClick();
+                };
+                Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                answer.Dispose();
+                Assert.Equal(EnumModel.WF1984, cmn.Model);
+                Assert.Equal("0x0075", cmn.ProductID);
+
                 cmn.SetCommInfo(EnumModel.WF1984, "", "", EnumRemoteCtrlIF.LAN, "127.0.0.1", "A12");
+                cmn.AddLogCommEvent("this run");
                 cmn.Exit();
+                Assert.Equal(new[] { "earlier run" }, File.ReadAllLines(log).Take(1));
+                Assert.EndsWith("this run", File.ReadAllLines(log).Last());
+                File.Delete(log);
 
                 var again = new DataCommonMgr();
                 again.Initialize(env.Frame);

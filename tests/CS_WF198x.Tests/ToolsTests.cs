@@ -171,6 +171,12 @@ namespace CS_WF198x.Tests
                 Assert.Equal(0, ed.Main.MarkPosA);
                 Assert.Equal(ed.DataCont / 2, ed.Main.MarkPosB);
 
+                // A page number that is no number leaves the page; page 2 shown again keeps its shape.
+                Type(crt, "Txt_Page", "two");
+                Assert.Equal("1", Find<TextBox>(crt, "Txt_Page").Text);
+                Click(crt, "Btn_Page3");
+                Click(crt, "Btn_Page1");
+
                 Click(crt, "Btn_AllOK");
                 Assert.InRange(ed.At(0.125), 32700, 32767);
                 Assert.InRange(ed.At(0.625), 32700, 32767);
@@ -223,10 +229,21 @@ namespace CS_WF198x.Tests
                 Click(crt, "Btn_Page3");
                 Assert.Equal((int)CreateMode.Mode_Triangle, Find<ComboBox>(crt, "Cmb_WaveType").SelectedIndex);
                 Assert.Equal(ed.DataCont / 2, ed.Main.MarkPosA);
+
+                // A save that cannot be written and a parametric file with a blank line say so.
+                ed.FilePath = Path.Combine(file, "pages.txt");
+                Click(crt, "Btn_FileSave");
+                Select(crt, "Cmb_WaveType", (int)CreateMode.PWF);
+                File.WriteAllLines(file + ".pwf", new[] { "0", "", "1" });
+                ed.FilePath = file + ".pwf";
+                Click(crt, "Btn_FileOpen");
+                Assert.Equal(new[] { ErrorMsgManager.GetErrorMsg(ErrorCode.FileWriteFailer), ErrorMsgManager.GetErrorMsg(ErrorCode.FileReadFailer) }, ed.Messages);
+                Select(crt, "Cmb_WaveType", (int)CreateMode.Mode_Triangle);
                 Click(crt, "Btn_AllOK");
                 Assert.InRange(ed.At(0.125), 32700, 32767);
                 Assert.InRange(ed.At(0.625), 32700, 32767);
                 File.Delete(file);
+                File.Delete(file + ".pwf");
             }
         }
 
