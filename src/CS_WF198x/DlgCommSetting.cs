@@ -72,8 +72,8 @@ namespace CS_WF198x
             this.m_SerialNo = m_CmnData.SerialNo;
             this.m_VID = m_CmnData.VenderID;
             // m_PID starts from the model in effect when the dialog opens and follows the model
-            // chosen in Cmb_Model. WF1984 gets its own value; every other model gets the WF1983
-            // value.
+            // chosen in Cmb_Model. Here WF1984 gets its own value; every other model gets the
+            // WF1983 value.
             switch(m_CmnData.Model)
             {
                 case DataCommon.EnumModel.WF1983:
@@ -249,7 +249,11 @@ namespace CS_WF198x
             // SelectedValue is the enum name stored as a string in the table; EnumConverter turns
             // that name back into EnumModel.
             this.m_SelModel = (DataCommon.EnumModel)tc.ConvertFrom(Cmb_Model.SelectedValue);
-            this.m_PID = (this.m_SelModel == DataCommon.EnumModel.WF1984) ? "0x0075" : "0x0074";
+            // The product ID follows the chosen model, in the form Btn_Search gives it.
+            DataCommon.EnumVenderID venderID = default(DataCommon.EnumVenderID);
+            DataCommon.EnumProductID productID = default(DataCommon.EnumProductID);
+            m_CmnData.GetModelInfo(this.m_SelModel, ref venderID, ref productID);
+            this.m_PID = string.Format("0x{0:X4}", (ushort)productID);
             BuildComTypeComboBox();
         }
 

@@ -20,7 +20,7 @@ namespace CS_WF198x.Tests
         /// <summary>
         /// Answers the program's message boxes as they open and keeps their texts.
         /// </summary>
-        sealed class Boxes : IDisposable
+        internal sealed class Boxes : IDisposable
         {
             public readonly List<string> Texts = new List<string>();
             readonly Timer timer = new Timer { Interval = 50 };
@@ -166,18 +166,16 @@ namespace CS_WF198x.Tests
                 }
                 using (var boxes = new Boxes(DialogResult.Yes))
                 {
-                    cmn.CurrentCell = cmn[0, 1];
-                    Get<Button>(view, "Btn_PageDown").PerformClick();
-                    Assert.Equal("1", Cmn(seq, 0, EnumCmnDataID.jump_step));
-                    cmn.CurrentCell = cmn[0, 2];
-                    Get<Button>(view, "Btn_PageUp").PerformClick();
-                    Assert.Equal("2", Cmn(seq, 0, EnumCmnDataID.jump_step));
-                    cmn.CurrentCell = cmn[0, 2];
-                    Get<Button>(view, "Btn_LineInsert").PerformClick();
-                    Assert.Equal("3", Cmn(seq, 0, EnumCmnDataID.jump_step));
-                    cmn.CurrentCell = cmn[0, 2];
-                    Get<Button>(view, "Btn_LineDelete").PerformClick();
-                    Assert.Equal("2", Cmn(seq, 0, EnumCmnDataID.jump_step));
+                    Action<int, string, string> edit = (row, button, jump) =>
+                    {
+                        cmn.CurrentCell = cmn[0, row];
+                        Get<Button>(view, button).PerformClick();
+                        Assert.Equal(jump, Cmn(seq, 0, EnumCmnDataID.jump_step));
+                    };
+                    edit(1, "Btn_PageDown", "1");
+                    edit(2, "Btn_PageUp", "2");
+                    edit(2, "Btn_LineInsert", "3");
+                    edit(2, "Btn_LineDelete", "2");
                     Assert.Empty(boxes.Texts);
                 }
 

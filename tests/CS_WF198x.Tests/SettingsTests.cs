@@ -25,21 +25,17 @@ namespace CS_WF198x.Tests
                 cmn.Initialize(env.Frame);
 
                 // The communication setting dialog: WF1983 changed to WF1984 and confirmed.
-                var answer = new Timer { Interval = 50 };
-                answer.Tick += delegate
-                {
-                    foreach (var box in Application.OpenForms.OfType<Utility.DlgMessageBox>().Where(f => f.Visible).ToArray())
-                        ((Button)box.Controls.Find("Btn_01", true)[0]).PerformClick();
-                };
-                answer.Start();
                 var dlg = new DlgCommSetting(ref cmn);
                 dlg.Shown += delegate
                 {
                     ((ComboBox)dlg.Controls.Find("Cmb_Model", true)[0]).SelectedValue = "WF1984";
                     ((Button)dlg.Controls.Find("Btn_OK", true)[0]).PerformClick();
                 };
-                Assert.Equal(DialogResult.OK, dlg.ShowDialog());
-                answer.Dispose();
+                using (var boxes = new SequenceTests.Boxes(DialogResult.OK))
+                {
+                    Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                    Assert.Single(boxes.Texts);
+                }
                 Assert.Equal(EnumModel.WF1984, cmn.Model);
                 Assert.Equal("0x0075", cmn.ProductID);
 
